@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.UI;
+using SmartLocalization;
+
+public class TimeAttackPanel_Com : MonoBehaviour {
+
+
+	void Start () {
+	
+	}
+	
+
+	void Update () {
+	
+	}
+}
