@@ -136,7 +136,7 @@ public class Editor_MissionData_Com : MonoBehaviour
         p_skillpay = int.Parse(_missiontable.SkillPay);
 
         // ----------- [ 추가값 설정들 ] -----------
-        m_MissionCloneData[33] = int.Parse(_missiontable.AstamuseShootPay);
+        m_MissionCloneData[33] = int.Parse(_missiontable.SolnotorShootPay);
 
         // 타겟 스케일
         m_MissionTargetScale[0] = float.Parse(_missiontable.TargetMinScale);

@@ -163,7 +163,7 @@ public class FingerSoccerAdMobManager : Singleton_Mono<FingerSoccerAdMobManager>
         GoogleMobileAd.LoadInterstitialAd();
     }
 
-    public void ShowInterstitialAd(Action<bool> p_callfn)
+    public void ShowInterstitialAd(Action<bool> p_callfn = null)
     {
         Debug.LogFormat("ShowInterstitialAd : {0}", m_IsInterstisialsAdReady);
 
@@ -464,7 +464,7 @@ public class FingerSoccerAdMobManager : Singleton_Mono<FingerSoccerAdMobManager>
 
         if (p_adbanner != null)
         {
-            p_adbanner.OnLoadedAction -= OnLoadedBannerAction;
+            p_adbanner.OnLoadedAction -= OnLoadedMiddleBannerAction;
 
             if (m_ISMiddleBannerShow == true)
             {

@@ -174,7 +174,7 @@ public class FingerSoccerGooglaBillingManager : Singleton_Mono<FingerSoccerGoogl
     static int GetCalcuLast(int defaultvalue_)
     {
         if (null == Singleton_Mono<SolteRoManager>.instance)
-            return 0;
+            return defaultvalue_;
 
 
         float data = defaultvalue_ + (defaultvalue_ * int.Parse(Singleton_Mono<SolteRoManager>.GetI.GetSalePercent()) * 0.01f);

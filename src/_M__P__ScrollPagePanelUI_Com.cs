@@ -11,6 +11,8 @@ public enum eLv1Stat{
 	Open = 1,
 	Clear = 2,
 	Perfect = 3,
+	None,
+	Current,
 }
 
 

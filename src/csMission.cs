@@ -309,7 +309,7 @@ public class csMission : MonoBehaviour {
 		E_PostNWallSideType postNwall = (E_PostNWallSideType) System.Enum.Parse(typeof(E_PostNWallSideType), misRow.PostNWallSide);
 		m_MissionCloneData[(int)mission.PostNWallSide] = (int)postNwall;
 
-		m_MissionCloneData[(int)mission.AstamuseShootPay] = int.Parse(misRow.AstamuseShootPay);
+		m_MissionCloneData[(int)mission.SolnotorShootPay] = int.Parse(misRow.SolnotorShootPay);
 		p_stagePay = int.Parse(misRow.StagePay);
 		p_SkillPay = int.Parse(misRow.SkillPay);
         CheckMissionTableData(ref m_MissionCloneData, misRow);
@@ -943,7 +943,7 @@ public class csMission : MonoBehaviour {
 
             E_PostNWallSideType postNwall = (E_PostNWallSideType)System.Enum.Parse(typeof(E_PostNWallSideType), misRow.PostNWallSide);
             editorCloneData[(int)mission.PostNWallSide] = (int)postNwall;
-            editorCloneData[(int)mission.AstamuseShootPay] = int.Parse(misRow.AstamuseShootPay);
+            editorCloneData[(int)mission.SolnotorShootPay] = int.Parse(misRow.SolnotorShootPay);
 
             CheckMissionTableData(ref editorCloneData, misRow);
         }

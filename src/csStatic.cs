@@ -325,7 +325,7 @@ public class csStatic : MonoBehaviour
 		}
 	}
 
-	public int GetCurrentScoreWeightVal(ref float p_outval)
+	public int GetCurrentScoreWeightVal(out float p_outval)
 	{
 		int weightscore = 1;
 

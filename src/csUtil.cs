@@ -8,6 +8,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Linq;
 using System.Diagnostics;
+using Debug = UnityEngine.Debug;
 using DG.Tweening;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;

@@ -1,0 +1,12 @@
+/// <summary>
+/// The play mode (csStatic.Mode).
+/// </summary>
+public enum eMode
+{
+    Shoot,
+    TimeAttack,
+    Bonus,
+    Arcade,
+    NotMiss,
+    Mission
+}

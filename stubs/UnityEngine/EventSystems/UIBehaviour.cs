@@ -1,0 +1,18 @@
+// Stand-in for UnityEngine.EventSystems.UIBehaviour: the base of the UI components, with the life cycle hooks
+// as protected virtual methods that the engine's message dispatch calls (once, on the most derived override).
+namespace UnityEngine.EventSystems
+{
+    public abstract class UIBehaviour : MonoBehaviour
+    {
+        protected virtual void Awake() { }
+        protected virtual void OnEnable() { }
+        protected virtual void Start() { }
+        protected virtual void OnDisable() { }
+        protected virtual void OnDestroy() { }
+
+        public virtual bool IsActive()
+        {
+            return isActiveAndEnabled;
+        }
+    }
+}

@@ -1,0 +1,35 @@
+// Stand-in for UnityEngine's immediate-mode GUI (GUI, GUILayout, GUIStyle, GUISkin): nothing is drawn and no
+// control is ever clicked; only the state scripts set is kept.
+namespace UnityEngine
+{
+    public class GUIStyleState
+    {
+        public Texture2D background { get; set; }
+    }
+
+    public class GUIStyle
+    {
+        public GUIStyleState normal { get; set; } = new GUIStyleState();
+    }
+
+    public sealed class GUISkin : Object
+    {
+        public Font font { get; set; }
+    }
+
+    public static class GUI
+    {
+        public static GUISkin skin { get; set; } = new GUISkin();
+        public static int depth { get; set; }
+
+        public static void Label(Rect p_position, Texture p_image, GUIStyle p_style) { }
+        public static bool Button(Rect p_position, string p_text) => false;
+    }
+
+    public static class GUILayout
+    {
+        public static Vector2 BeginScrollView(Vector2 p_scrollPosition) => p_scrollPosition;
+        public static void EndScrollView() { }
+        public static bool Button(string p_text) => false;
+    }
+}

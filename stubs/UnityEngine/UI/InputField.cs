@@ -1,0 +1,41 @@
+// Stand-in for UnityEngine.UI.InputField and Dropdown: the text, options and value that scripts set and read.
+using System;
+using System.Collections.Generic;
+using UnityEngine.Events;
+
+namespace UnityEngine.UI
+{
+    public class InputField : Selectable
+    {
+        [Serializable]
+        public class SubmitEvent : UnityEvent<string> { }
+
+        [SerializeField] string m_Text = "";
+        [SerializeField] SubmitEvent m_OnEndEdit = new SubmitEvent();
+
+        public string text { get => m_Text; set => m_Text = value ?? ""; }
+        public SubmitEvent onEndEdit { get => m_OnEndEdit; set => m_OnEndEdit = value; }
+    }
+
+    public class Dropdown : Selectable
+    {
+        [Serializable]
+        public class OptionData
+        {
+            [SerializeField] string m_Text;
+
+            public OptionData() { }
+            public OptionData(string p_text) { m_Text = p_text; }
+
+            public string text { get => m_Text; set => m_Text = value; }
+        }
+
+        [SerializeField] List<OptionData> m_Options = new List<OptionData>();
+        [SerializeField] int m_Value;
+
+        public List<OptionData> options { get => m_Options; set => m_Options = value; }
+
+        // Kept within the options, as Unity does.
+        public int value { get => m_Value; set => m_Value = Mathf.Clamp(value, 0, m_Options.Count - 1); }
+    }
+}
