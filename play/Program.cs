@@ -1,9 +1,11 @@
 // The start: builds the first scene's root objects in the engine stand-in, runs its frames and prints the log.
 // `dotnet run --project play [seconds]` plays that many seconds (default 10) of the main menu, then quits.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class GameStart
 {
@@ -15,18 +17,69 @@ public static class GameStart
     {
         string l_server = GameServer.Start();
         GameObject l_static = Root<csStatic>();
-        csMission l_mission = l_static.GetComponent<csStatic>().mis = Root<csMission>().GetComponent<csMission>();
+        csStatic l_csStatic = l_static.GetComponent<csStatic>();
+        csMission l_mission = l_csStatic.mis = Root<csMission>().GetComponent<csMission>();
+        l_csStatic.TargetShoot = Child<csTargetShoot>(l_static, "TargetShoot", typeof(MeshRenderer));
+        l_csStatic.TargetShootBonus = Child<csTargetShoot_Bonus>(l_static, "TargetShootBonus", typeof(MeshRenderer));
+        l_csStatic.TargetShootBonus.t2xOn = new Texture2D[6];
+        l_csStatic.TargetShootBonus.t2xOff = new Texture2D[6];
+        l_csStatic.Bonus = Child<csTargetBonus>(l_static, "Bonus");
+        l_csStatic.Bonus.Panel = new GameObject[12];
+        for (int i = 0; i < 12; i++)
+        {
+            l_csStatic.Bonus.Panel[i] = Child<Transform>(l_csStatic.Bonus.gameObject, "Panel" + i).gameObject;
+            Child<TextMesh>(l_csStatic.Bonus.Panel[i], "Text");
+            Child<Transform>(Child<Transform>(l_csStatic.Bonus.Panel[i], "Back_Quad").gameObject, "Bonus_Sprite");
+        }
         l_mission.csvMission = Resources.Load<TextAsset>("MissionTable");
         GameObject l_solteRo = Root<SolteRoManager>();
         Inspector(l_solteRo.GetComponent<SolteRoManager>(), "m_SolteRoCongigURL", GameServer.ConfigURL);
         Inspector(l_solteRo.GetComponent<SolteRoManager>(), "m_SolteRoURL", GameServer.UserURL);
-        EngineHost.LoadScene(Root<RootStartManager>(), l_static, l_mission.gameObject, Root<csUIControl>(),
-            Root<NewSoundManager>(), l_solteRo);
+        // The pitch: the goal line's middle at the origin, the ball's target, the wall, the keeper, the cameras.
+        GameObject l_wall = Root<Wall>();
+        l_wall.tag = "Wall";
+        GameObject l_keeper = Root<GoalKepperGenelicAI_Com>(typeof(Animator));
+        GoalKepperGenelicAI_Com l_keeperAI = l_keeper.GetComponent<GoalKepperGenelicAI_Com>();
+        l_keeperAI.effect = new List<GameObject> { Child<Transform>(l_keeper, "effect").gameObject };
+        l_keeperAI.MemGoalKepperBoxCols = Children<BoxCollider>(l_keeper, "MemGoalKepperBoxCols", 2);
+        GameObject l_effects = Root<EffectManager>();
+        EffectManager l_effectManager = l_effects.GetComponent<EffectManager>();
+        l_effectManager.GoalInEffectList.Add(Child<Transform>(l_effects, "GoalInEffect"));
+        for (int i = 0; i < 6; i++)
+        {
+            l_effectManager.PrefabEffectList.Add(Child<Transform>(l_effects, "PrefabEffect" + i).gameObject);
+        }
+        GameObject l_ui = Root<csUIControl>();
+        EngineHost.LoadScene(Root<RootStartManager>(), l_static, l_mission.gameObject, l_ui, Root<NewSoundManager>(),
+            l_solteRo, Root<GoalDetermine>(), Root<BallTarget>(), l_wall, l_keeper, Root<CameraManager>(typeof(Camera)),
+            Root<SlowMotion>(), l_effects);
+        // Links that the scripts first read in Start.
+        csUIControl l_csUI = l_ui.GetComponent<csUIControl>();
+        l_csUI._ScrollPage.DF_LangTitleLabel = Children<Text>(l_csUI._ScrollPage.gameObject, "DF_LangTitleLabel", 14);
     }
 
-    static GameObject Root<T>() where T : Component
+    static GameObject Root<T>(params Type[] p_more) where T : Component
     {
-        return new GameObject(typeof(T).Name, typeof(T));
+        GameObject l_root = new GameObject(typeof(T).Name, p_more);
+        l_root.AddComponent<T>();
+        return l_root;
+    }
+
+    static T[] Children<T>(GameObject p_parent, string p_name, int p_count) where T : Component
+    {
+        T[] l_children = new T[p_count];
+        for (int i = 0; i < p_count; i++)
+        {
+            l_children[i] = Child<T>(p_parent, p_name + i);
+        }
+        return l_children;
+    }
+
+    static T Child<T>(GameObject p_parent, string p_name, params Type[] p_more) where T : Component
+    {
+        GameObject l_child = new GameObject(p_name, p_more);
+        l_child.transform.SetParent(p_parent.transform, false);
+        return l_child.GetComponent<T>() ?? l_child.AddComponent<T>();
     }
 
     /// <summary>A value the scene's inspector holds in a field the scripts keep protected.</summary>

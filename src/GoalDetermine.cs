@@ -22,7 +22,7 @@ public class GoalDetermine : MonoBehaviour
     public float GoalHeight = 2.44f;
     public float SideAreaWidth = 1.2f;      // the Left/Right bands beside the posts
     public float TopAreaHeight = 0.6f;      // the Top band under the bar
-    public float PostHitDist = 0.2f;        // a ball this near a post or the bar hits it
+    public float PostHitDist = 0.2f;        // a goal this near a post or the bar goes in off it
     public float KeeperHalfWidth = 0.35f;   // the keeper's body; its sphere's radius is its reach beyond
     public float KeeperHeight = 2f;
     public float FlashSec = 0.3f;
@@ -32,6 +32,10 @@ public class GoalDetermine : MonoBehaviour
     public GameObject[] AreaTargets = new GameObject[0];      // marks: 0 the sides, 1 the corners, 2 the top
 
     protected Vector3 m_Current;
+    protected bool m_IsGoal;
+    protected Area m_Area = Area.None;
+    protected Area m_PostHit = Area.None;
+    protected GameObject m_Hit;             // what the ball met: the net, the wall, the keeper
     protected bool[] m_Flashing = new bool[5];
 
     void Awake()
@@ -122,8 +126,8 @@ public class GoalDetermine : MonoBehaviour
     }
 
     /// <summary>
-    /// The ball moved from p_prev to p_cur; true once the shot is judged, p_isblock when the wall
-    /// or the keeper stopped it.
+    /// Judges the ball's move from p_prev to p_cur: true once the shot is decided (FinishShoot
+    /// then runs it), p_isblock when the wall or the keeper stopped the ball.
     /// </summary>
     public bool CheckShootBall(Vector3 p_prev, Vector3 p_cur, out bool p_isblock)
     {
@@ -131,7 +135,7 @@ public class GoalDetermine : MonoBehaviour
         p_isblock = true;
         if (Wall.share.ISBlock(p_prev, p_cur, out hit))
         {
-            MissShoot(hit, Wall.share.gameObject);
+            SetResult(false, Area.None, Area.None, hit, Wall.share.gameObject);
             return true;
         }
         GoalKepperGenelicAI_Com keeper = GoalKepperGenelicAI_Com.share;
@@ -142,7 +146,7 @@ public class GoalDetermine : MonoBehaviour
                 && Mathf.Abs(hit.x - keeperpos.x) <= KeeperHalfWidth + keeper.MemGoalKepperSphereCol.radius
                 && hit.y - transform.position.y <= KeeperHeight)
             {
-                MissShoot(hit, keeper.gameObject);
+                SetResult(false, Area.None, Area.None, hit, keeper.gameObject);
                 return true;
             }
         }
@@ -152,25 +156,35 @@ public class GoalDetermine : MonoBehaviour
         {
             return false;
         }
-        m_Current = hit;
         Vector3 local = hit - transform.position;
         float half = GoalWidth * 0.5f;
         float x = Mathf.Abs(local.x);
         bool left = local.x < 0f;
-
-        bool nearpost = Mathf.Abs(x - half) < PostHitDist && local.y < GoalHeight + PostHitDist;
-        bool nearbar = Mathf.Abs(local.y - GoalHeight) < PostHitDist && x < half + PostHitDist;
-        Area posthit = GetArea(nearpost, nearbar, left, Area.None);
-
         if (x >= half || local.y >= GoalHeight)
         {
-            FinishShoot(false, Area.None, Area.None);
+            SetResult(false, Area.None, Area.None, hit, null);
             return true;
         }
+        bool nearpost = half - x < PostHitDist;
+        bool nearbar = GoalHeight - local.y < PostHitDist;
         Area area = GetArea(x > half - SideAreaWidth, local.y > GoalHeight - TopAreaHeight, left, Area.Normal);
-        Shoot.CallEventOnCollisionEnter(Net);
-        FinishShoot(true, area, posthit);
+        SetResult(true, area, GetArea(nearpost, nearbar, left, Area.None), hit, Net);
         return true;
+    }
+
+    // A ball that stopped short of the line (or stayed out too long) at p_pos: a miss.
+    public void SetMissResult(Vector3 p_pos)
+    {
+        SetResult(false, Area.None, Area.None, p_pos, null);
+    }
+
+    protected void SetResult(bool p_isgoal, Area p_area, Area p_posthit, Vector3 p_current, GameObject p_hit)
+    {
+        m_IsGoal = p_isgoal;
+        m_Area = p_area;
+        m_PostHit = p_posthit;
+        m_Current = p_current;
+        m_Hit = p_hit;
     }
 
     static Area GetArea(bool p_side, bool p_top, bool p_left, Area p_else)
@@ -198,28 +212,21 @@ public class GoalDetermine : MonoBehaviour
         return true;
     }
 
-    // A miss ending at p_pos: stopped by p_blocker (the wall, the keeper), or short of the line.
-    public void MissShoot(Vector3 p_pos, GameObject p_blocker)
-    {
-        m_Current = p_pos;
-        Shoot.CallEventOnCollisionEnter(p_blocker);
-        FinishShoot(false, Area.None, Area.None);
-    }
-
     /// <summary>
     /// The shot's end: the events, then (in a mission) the targets, the count, the goal's checks
     /// and score, and the ball back from a skill. The bonus round only turns the panel hit.
     /// </summary>
-    protected void FinishShoot(bool p_isgoal, Area p_area, Area p_posthit)
+    public void FinishShoot()
     {
+        Shoot.CallEventOnCollisionEnter(m_Hit);
         if (EventFinishShoot != null)
         {
-            EventFinishShoot(p_isgoal, p_area);
+            EventFinishShoot(m_IsGoal, m_Area);
         }
         csStatic s = csStatic.instance;
         if (s.Mode == eMode.Bonus)
         {
-            if (p_isgoal)
+            if (m_IsGoal)
             {
                 s.Bonus.findTarget();
             }
@@ -231,13 +238,13 @@ public class GoalDetermine : MonoBehaviour
         eBonusMode bonusmode = eBonusMode.none;
         Vector3 xminmax = new Vector3(getLeft().x, getRight().x, transform.position.z);
         Vector3 yminmax = new Vector3(getBottom().y, getTop().y, transform.position.z);
-        if (p_isgoal && s.TargetShoot.ISTargetShootUse)
+        if (m_IsGoal && s.TargetShoot.ISTargetShootUse)
         {
             s.TargetShoot.saveTarget3dFromBallminmax(xminmax, yminmax);
             s.TargetShoot.saveGoal3D(m_Current);
             color = s.TargetShoot.getDistanceAndProcess();
         }
-        if (p_isgoal && s.TargetShootBonus.ISTargetShootBonusUse)
+        if (m_IsGoal && s.TargetShootBonus.ISTargetShootBonusUse)
         {
             s.TargetShootBonus.saveTarget3dFromBallminmax(xminmax, yminmax);
             s.TargetShootBonus.saveGoal3D(m_Current);
@@ -246,20 +253,20 @@ public class GoalDetermine : MonoBehaviour
         }
 
         s.AddShoted();
-        if (p_isgoal)
+        if (m_IsGoal)
         {
-            bool result = s.SetAddGoalCompare(color, bonus, bonusmode, p_posthit, p_area);
+            bool result = s.SetAddGoalCompare(color, bonus, bonusmode, m_PostHit, m_Area);
             if (s.mis.GetCurrentMissionGameModeType() == eModeInMission.notmiss)
             {
-                s.SetAddGoalCompereNotMis(result, color, p_posthit, p_area);
+                s.SetAddGoalCompereNotMis(result, color, m_PostHit, m_Area);
             }
             s.AddModeColor(color);
             s.AddBonusMode(bonus == eTarget.Yellow ? bonusmode : eBonusMode.none);
         }
         s.ui._PlayingUI.UpdateAddWeightScoreVal();
-        if (p_isgoal && EventGoalDetail != null)
+        if (m_IsGoal && EventGoalDetail != null)
         {
-            EventGoalDetail(p_area, p_posthit, color, bonus, bonusmode);
+            EventGoalDetail(m_Area, m_PostHit, color, bonus, bonusmode);
         }
 
         PlayingPanel_Com panel = s.ui._PlayingUI;

@@ -5,8 +5,9 @@ using UnityEngine;
 /// The ball the player swipes (shareAI is the same component as Shoot.share). A swipe read from
 /// Input (the first touch, or the mouse when there is none) kicks the ball: its slope from straight
 /// up aims across the goal, its height up the screen sets the height at the goal line, its speed the
-/// power, and a bent swipe curls the ball. The flight is plain kinematics worked out each frame;
-/// GoalDetermine judges it, and EndDelaySec later the mission's state decides what comes next.
+/// power, and a bent swipe curls its path (it still meets the aim at the line). The flight is
+/// plain kinematics worked out each frame; GoalDetermine judges it, and EndDelaySec later the
+/// mission's state decides what comes next.
 /// </summary>
 public class ShootAI : Shoot
 {
@@ -25,7 +26,7 @@ public class ShootAI : Shoot
     public float MaxShootSpeed = 35f;
     public float AimScale = 10f;            // metres across the goal per swipe slope
     public float HeightScale = 3f;          // metres up at the line per screen height of swipe
-    public float CurveScale = 40f;          // curl per screen height the swipe bends
+    public float CurveScale = 40f;          // curl (m/s², times the ball's control) per screen height the swipe bends
     public float EndDelaySec = 1f;          // the ball flies on this long after it is judged
     public float MaxFlightSec = 4f;
     public float NetDepth = 2f;             // a judged ball stops this far behind the line
@@ -318,13 +319,15 @@ public class ShootAI : Shoot
                 {
                     m_IsDetermined = true;
                     m_IsFlying = !isblock;
+                    GoalDetermine.share.FinishShoot();
                 }
                 else if (m_FlightSec >= m_StopSec)
                 {
                     // Stopped short, or still out after MaxFlightSec: a miss.
                     m_IsDetermined = true;
                     m_IsFlying = false;
-                    GoalDetermine.share.MissShoot(transform.position, null);
+                    GoalDetermine.share.SetMissResult(transform.position);
+                    GoalDetermine.share.FinishShoot();
                 }
             }
         }
