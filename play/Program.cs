@@ -56,6 +56,7 @@ public static class GameStart
         // Links that the scripts first read in Start.
         csUIControl l_csUI = l_ui.GetComponent<csUIControl>();
         l_csUI._ScrollPage.DF_LangTitleLabel = Children<Text>(l_csUI._ScrollPage.gameObject, "DF_LangTitleLabel", 14);
+        l_csUI._TopBarUI.SaleImg = Objects(l_csUI._TopBarUI.gameObject, "SaleImg", 2);
     }
 
     static GameObject Root<T>(params Type[] p_more) where T : Component
@@ -73,6 +74,11 @@ public static class GameStart
             l_children[i] = Child<T>(p_parent, p_name + i);
         }
         return l_children;
+    }
+
+    static GameObject[] Objects(GameObject p_parent, string p_name, int p_count)
+    {
+        return Array.ConvertAll(Children<Transform>(p_parent, p_name, p_count), p_child => p_child.gameObject);
     }
 
     static T Child<T>(GameObject p_parent, string p_name, params Type[] p_more) where T : Component

@@ -57,7 +57,7 @@ public class csUIControl : MonoBehaviour
     /// <summary>
     /// Message 판넬
     /// </summary>
-    private csMessagePanel csMessage;
+    [SerializeField] private csMessagePanel csMessage;
     /// <summary>
     /// 예버튼 메시지 판넬
     /// </summary>
@@ -97,7 +97,7 @@ public class csUIControl : MonoBehaviour
     #region 카메라 무빙굿
     [Header("--- 카메라 오브젝트")]
     public GameObject _MainCam;
-    private csCameraEventMovement CamRoomMov;
+    [SerializeField] private csCameraEventMovement CamRoomMov;
     public Transform WaitingRoomTransform;
     protected bool m_ISShootEnable = false;
     #endregion

@@ -37,5 +37,7 @@ public sealed class GameRun : IDisposable
     public void Dispose()
     {
         Application.Quit();
+        // The job ran through the scene without an exception logged on the way.
+        Assert.DoesNotContain(EngineHost.LogLines, p_line => p_line.StartsWith("Exception"));
     }
 }
