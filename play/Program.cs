@@ -50,6 +50,17 @@ public static class GameStart
             l_effectManager.PrefabEffectList.Add(Child<Transform>(l_effects, "PrefabEffect" + i).gameObject);
         }
         GameObject l_ui = Root<csUIControl>();
+        // The message boxes' canvas under the UI, with its box prefab (an inactive template).
+        ModalTopCanvas l_modal = Child<ModalTopCanvas>(l_ui, "ModalTopCanvas");
+        MessageBox l_box = Child<MessageBox>(l_modal.gameObject, "BGModalMessageBox");
+        l_modal.BGModalMessageBox = l_box;
+        l_box.gameObject.SetActive(false);
+        l_box.OKButtonType = Child<Button>(l_box.gameObject, "OKButtonType");
+        l_box.CancelButtonType = Child<Button>(l_box.gameObject, "CancelButtonType");
+        l_box.IgnorButtonType = Child<Button>(l_box.gameObject, "IgnorButtonType");
+        Child<Text>(l_box.OKButtonType.gameObject, "Label");
+        Child<Text>(l_box.CancelButtonType.gameObject, "Label");
+        Child<Text>(l_box.IgnorButtonType.gameObject, "Label");
         EngineHost.LoadScene(Root<RootStartManager>(), l_static, l_mission.gameObject, l_ui, Root<NewSoundManager>(),
             l_solteRo, Root<GoalDetermine>(), Root<BallTarget>(), l_wall, l_keeper, Root<CameraManager>(typeof(Camera)),
             Root<SlowMotion>(), l_effects);
@@ -57,6 +68,11 @@ public static class GameStart
         csUIControl l_csUI = l_ui.GetComponent<csUIControl>();
         l_csUI._ScrollPage.DF_LangTitleLabel = Children<Text>(l_csUI._ScrollPage.gameObject, "DF_LangTitleLabel", 14);
         l_csUI._TopBarUI.SaleImg = Objects(l_csUI._TopBarUI.gameObject, "SaleImg", 2);
+        // The gold shop's sale badges; the playing panel's skill buttons (on and off backgrounds).
+        l_csUI.BuyGoldPanelUICom.SaleImg = Objects(l_csUI.BuyGoldPanelUICom.gameObject, "SaleImg", 2);
+        l_csUI._PlayingUI.FireBallBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "FireBallBTNBacgGround", 2);
+        l_csUI._PlayingUI.Score2XBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "Score2XBTNBacgGround", 2);
+        l_csUI._PlayingUI.BigBallBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "BigBallBTNBacgGround", 2);
     }
 
     static GameObject Root<T>(params Type[] p_more) where T : Component

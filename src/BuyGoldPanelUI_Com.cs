@@ -356,6 +356,7 @@ public class BuyGoldPanelUI_Com : MonoBehaviour
 
 	public void _On_FreeCoinBTNClick()
 	{
+		csStatic.instance.ui.SetChangeFreeGoldPanel();
  	}
 
 	/// <summary>

@@ -156,7 +156,7 @@ public class FreeGoldPanelUI_Com : MonoBehaviour
       FreeGoldItemTableData t_datatable = Singleton_Mono<FingerSoccerGooglaBillingManager>.GetI.GetFreeItemTableData (E_FreeGoldItemType.GoogleADMob);
 
       /// Gold 획득처리
-      Singleton_Mono<PlayerDataManager>.GetI.AddNSubGold (PlayerDataManager.AddADVViewGold);
+      Singleton_Mono<PlayerDataManager>.GetI.AddNSubGold (t_datatable != null ? t_datatable.AddGoldCount : PlayerDataManager.AddADVViewGold);
       
       /// Gold 증감정보 갱신
       UpdateFreeGoldPanelUICom ();

@@ -538,7 +538,7 @@ using UnityEngine;
         /// </summary>
         public void AddNSubGold(int p_gold, bool p_save = false)
         {
-            long checkGold = m_PlayerInfoData.Gold + p_gold;
+            long checkGold = (long)m_PlayerInfoData.Gold + p_gold;
 
             if (checkGold >= 2147483647)
             {
