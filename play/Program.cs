@@ -63,7 +63,7 @@ public static class GameStart
         Child<Text>(l_box.IgnorButtonType.gameObject, "Label");
         EngineHost.LoadScene(Root<RootStartManager>(), l_static, l_mission.gameObject, l_ui, Root<NewSoundManager>(),
             l_solteRo, Root<GoalDetermine>(), Root<BallTarget>(), l_wall, l_keeper, Root<CameraManager>(typeof(Camera)),
-            Root<SlowMotion>(), l_effects);
+            Root<SlowMotion>(), l_effects, Root<SolteroBillingManager>());
         // Links that the scripts first read in Start.
         csUIControl l_csUI = l_ui.GetComponent<csUIControl>();
         l_csUI._ScrollPage.DF_LangTitleLabel = Children<Text>(l_csUI._ScrollPage.gameObject, "DF_LangTitleLabel", 14);

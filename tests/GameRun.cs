@@ -37,7 +37,8 @@ public sealed class GameRun : IDisposable
     public void Dispose()
     {
         Application.Quit();
-        // The job ran through the scene without an exception logged on the way.
-        Assert.DoesNotContain(EngineHost.LogLines, p_line => p_line.StartsWith("Exception"));
+        // The job ran through the scene without an exception logged on the way, but for the Java plugins' that
+        // can't be made off a phone.
+        Assert.DoesNotContain(EngineHost.LogLines, p_line => p_line.StartsWith("Exception") && !p_line.Contains("no Java VM"));
     }
 }

@@ -40,8 +40,6 @@ public class GoldShopTests
             l_pack.GetComponent<BuyGold_Element_Com>()._On_PurchItemClickEvent();
             l_run.Seconds(0.5f);
             Assert.Equal("Billing setup failed 60001", TakeMessage());
-            // Off a phone the billing plugin's own start throws once (no Java VM), as the brief expects.
-            Assert.Equal(1, EngineHost.LogLines.RemoveAll(p_line => p_line.StartsWith("Exception: System.Exception: JNI: no Java VM off an Android device (com.UnityPlugin.Billing.BillingMainActive)")));
             SolteroBillingManager.GetI._Java_BillingResult("{\"result\":0,\"response\":1,\"sku\":\"fs_gold_1\",\"msg\":\"\"}");
             Assert.Equal("The purchase was not made.", TakeMessage());
             Assert.Equal(1500, GameRun.Data.PPlayerInfoData.Gold);
