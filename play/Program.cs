@@ -50,6 +50,49 @@ public static class GameStart
             l_effectManager.PrefabEffectList.Add(Child<Transform>(l_effects, "PrefabEffect" + i).gameObject);
         }
         GameObject l_ui = Root<csUIControl>();
+        // The lobby, away from the pitch: the room camera's views (0 start, 1 room, 2 kicker, 3 ball, 4 stadium) and
+        // what each looks at; the ball and the kicker that a tap takes it to, each with a collider on the object
+        // named as csClickCollision compares; their shops (the buttons call the panels' handlers).
+        GameObject l_lobby = Child<csList_Cam_Taget>(l_ui, "Lobby").gameObject;
+        l_lobby.transform.position = new Vector3(100, 0, 0);
+        csList_Cam_Taget l_views = l_lobby.GetComponent<csList_Cam_Taget>();
+        l_views.Cams = Children<Transform>(l_lobby, "Cam", 5);
+        l_views.Targets = Children<Transform>(l_lobby, "Target", 5);
+        Vector3[] l_at = { new Vector3(0, 1, 0), new Vector3(0, 1, 0), new Vector3(1, 1.5f, 3), new Vector3(-1, 0.5f, 3), new Vector3(0, 6, -6) };
+        Vector3[] l_look = { new Vector3(0, 1, 5), new Vector3(0, 1, 5), new Vector3(1, 1, 5), new Vector3(-1, 0.25f, 5), new Vector3(0, 0, 5) };
+        for (int i = 0; i < 5; i++)
+        {
+            l_views.Cams[i].localPosition = l_at[i];
+            l_views.Targets[i].localPosition = l_look[i];
+        }
+        csCameraEventMovement l_roomCam = Child<csCameraEventMovement>(l_ui, "CamRoomMov", typeof(Camera));
+        l_roomCam.transform.position = l_views.Cams[1].position;
+        Inspector(l_ui.GetComponent<csUIControl>(), "CamRoomMov", l_roomCam);
+        csList_Ball_Player l_models = l_lobby.AddComponent<csList_Ball_Player>();
+        csClickCollision l_ball = Child<csClickCollision>(l_lobby, "Ball", typeof(SphereCollider));
+        l_ball.transform.localPosition = l_look[3];
+        l_ball.targetCamera = eCam.Ball;
+        csClickCollision l_kicker = Child<csClickCollision>(l_lobby, "Player", typeof(BoxCollider));
+        l_kicker.transform.localPosition = l_look[2];
+        l_kicker.targetCamera = eCam.Player;
+        l_ball.Cam = l_kicker.Cam = l_roomCam.GetComponent<Camera>();
+        l_models.Ball = l_ball.gameObject;
+        l_models.Player = l_kicker.gameObject;
+        Child<BallPanelUI_Com>(l_lobby, "BallPanel");
+        Child<MemberPanelUI_Com>(l_lobby, "MemberPanel");
+        // The kicker's shop dresses the wall from the mission slots (34, as getMission1 fills them) before any stage.
+        l_mission.curMission = new int[34];
+        Wall l_wallPlayers = l_wall.GetComponent<Wall>();
+        l_wallPlayers.ClothMaterial = new Material(Shader.Find("Standard"));
+        l_wallPlayers.SkinMaterial = new Material(Shader.Find("Standard"));
+        l_wallPlayers.ShoesMaterial = new Material(Shader.Find("Standard"));
+        // The top canvas of message boxes (the shops' warning and notice); its box prefab is kept inactive.
+        ModalTopCanvas l_modal = Child<ModalTopCanvas>(l_ui, "ModalTopCanvas");
+        MessageBox l_box = Child<MessageBox>(l_modal.gameObject, "BGModalMessageBox");
+        l_box.OKButtonType = Child<Button>(l_box.gameObject, "OKButtonType");
+        Child<Text>(l_box.OKButtonType.gameObject, "Label");
+        l_box.gameObject.SetActive(false);
+        l_modal.BGModalMessageBox = l_box;
         EngineHost.LoadScene(Root<RootStartManager>(), l_static, l_mission.gameObject, l_ui, Root<NewSoundManager>(),
             l_solteRo, Root<GoalDetermine>(), Root<BallTarget>(), l_wall, l_keeper, Root<CameraManager>(typeof(Camera)),
             Root<SlowMotion>(), l_effects);
@@ -57,6 +100,10 @@ public static class GameStart
         csUIControl l_csUI = l_ui.GetComponent<csUIControl>();
         l_csUI._ScrollPage.DF_LangTitleLabel = Children<Text>(l_csUI._ScrollPage.gameObject, "DF_LangTitleLabel", 14);
         l_csUI._TopBarUI.SaleImg = Objects(l_csUI._TopBarUI.gameObject, "SaleImg", 2);
+        // The playing panel's skill buttons (on and off backgrounds), set up as a stage starts.
+        l_csUI._PlayingUI.FireBallBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "FireBallBTNBacgGround", 2);
+        l_csUI._PlayingUI.Score2XBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "Score2XBTNBacgGround", 2);
+        l_csUI._PlayingUI.BigBallBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "BigBallBTNBacgGround", 2);
     }
 
     static GameObject Root<T>(params Type[] p_more) where T : Component
