@@ -50,9 +50,19 @@ public static class GameStart
             l_effectManager.PrefabEffectList.Add(Child<Transform>(l_effects, "PrefabEffect" + i).gameObject);
         }
         GameObject l_ui = Root<csUIControl>();
+        // The message and loading boxes: inactive prefabs under the modal canvas; a box's buttons carry their label.
+        GameObject l_modal = Root<ModalTopCanvas>();
+        MessageBox l_box = Child<MessageBox>(l_modal, "BGModalMessageBox");
+        l_modal.GetComponent<ModalTopCanvas>().BGModalMessageBox = l_box;
+        l_box.OKButtonType = Child<Button>(l_box.gameObject, "OKButtonType", typeof(Text));
+        l_box.CancelButtonType = Child<Button>(l_box.gameObject, "CancelButtonType", typeof(Text));
+        l_box.IgnorButtonType = Child<Button>(l_box.gameObject, "IgnorButtonType", typeof(Text));
+        l_box.gameObject.SetActive(false);
+        l_modal.GetComponent<ModalTopCanvas>().LoadingModalBox = Child<LoadingBox>(l_modal, "LoadingModalBox");
+        l_modal.GetComponent<ModalTopCanvas>().LoadingModalBox.gameObject.SetActive(false);
         EngineHost.LoadScene(Root<RootStartManager>(), l_static, l_mission.gameObject, l_ui, Root<NewSoundManager>(),
             l_solteRo, Root<GoalDetermine>(), Root<BallTarget>(), l_wall, l_keeper, Root<CameraManager>(typeof(Camera)),
-            Root<SlowMotion>(), l_effects);
+            Root<SlowMotion>(), l_effects, l_modal);
         // Links that the scripts first read in Start.
         csUIControl l_csUI = l_ui.GetComponent<csUIControl>();
         l_csUI._ScrollPage.DF_LangTitleLabel = Children<Text>(l_csUI._ScrollPage.gameObject, "DF_LangTitleLabel", 14);

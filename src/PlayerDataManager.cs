@@ -333,7 +333,7 @@ using UnityEngine;
 
         /// <summary>
         /// Backs up only the pref keys "stage_0" through "stage_{n-1}", where n is the row count
-        /// divided by the per-page count and truncated. Keys that are empty or "vacant" are left
+        /// divided by the per-page count and rounded up. Keys that are empty or "vacant" are left
         /// out.
         /// </summary>
         public SimpleJSON.JSONClass GetAllStageGetJson()
@@ -341,7 +341,7 @@ using UnityEngine;
             SimpleJSON.JSONClass jsonClass = new SimpleJSON.JSONClass();
             int sumStage = csStatic.instance.mis.misTable.NumRows();
             int stagecount = csScrollRectChangeText.LVSCNTCount;
-            int sumpage = (int)((float)sumStage / (float)stagecount);
+            int sumpage = (sumStage + stagecount - 1) / stagecount;
             string keyname = string.Empty;
             string valuename = string.Empty;
             jsonClass["AllStageCount"].AsInt = sumpage;

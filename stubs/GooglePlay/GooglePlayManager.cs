@@ -1,8 +1,11 @@
 // Stand-in for Google Play Games' player, achievements and leaderboards (GooglePlayManager,
 // GooglePlayerTemplate): no Google account. The signed-in player is a local one without a photo;
-// achievement steps and leaderboard scores are kept in memory (public, for tests) and logged.
+// achievement steps and leaderboard scores are JSON files in Application.persistentDataPath (read
+// back by a later run, public for tests) and logged.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
 using UnityEngine;
 
 public class GooglePlayerTemplate
@@ -39,11 +42,27 @@ public class GooglePlayManager
     public const string LocalPlayerName = "LocalPlayer";
 
     public readonly Dictionary<string, GooglePlayerTemplate> players = new Dictionary<string, GooglePlayerTemplate>();
-    public readonly Dictionary<string, int> AchievementSteps = new Dictionary<string, int>();
-    public readonly Dictionary<string, long> LeaderboardScores = new Dictionary<string, long>();
     GooglePlayerTemplate m_Player;
 
     public GooglePlayerTemplate player { get { return m_Player; } }
+
+    public Dictionary<string, int> AchievementSteps { get { return Read<int>("GooglePlayAchievements"); } }
+
+    public Dictionary<string, long> LeaderboardScores { get { return Read<long>("GooglePlayLeaderboards"); } }
+
+    static string FileOf(string p_name) { return Path.Combine(Application.persistentDataPath, p_name + ".json"); }
+
+    static Dictionary<string, T> Read<T>(string p_name)
+    {
+        string l_file = FileOf(p_name);
+        return File.Exists(l_file) ? JsonSerializer.Deserialize<Dictionary<string, T>>(File.ReadAllText(l_file)) : new Dictionary<string, T>();
+    }
+
+    static void Write<T>(string p_name, Dictionary<string, T> p_values)
+    {
+        Directory.CreateDirectory(Application.persistentDataPath);
+        File.WriteAllText(FileOf(p_name), JsonSerializer.Serialize(p_values));
+    }
 
     internal void SignIn()
     {
@@ -60,10 +79,12 @@ public class GooglePlayManager
     /// <summary>Steps only rise, as the service keeps the highest count set.</summary>
     public void SetStepsImmediately(string p_achievementId, int p_steps)
     {
+        Dictionary<string, int> l_all = AchievementSteps;
         int l_steps;
-        AchievementSteps.TryGetValue(p_achievementId, out l_steps);
-        AchievementSteps[p_achievementId] = Math.Max(l_steps, p_steps);
-        Debug.LogFormat("GooglePlay: achievement {0} at {1} steps", p_achievementId, AchievementSteps[p_achievementId]);
+        l_all.TryGetValue(p_achievementId, out l_steps);
+        l_all[p_achievementId] = Math.Max(l_steps, p_steps);
+        Write("GooglePlayAchievements", l_all);
+        Debug.LogFormat("GooglePlay: achievement {0} at {1} steps", p_achievementId, l_all[p_achievementId]);
     }
 
     public void IncrementAchievementById(string p_achievementId, int p_steps)
@@ -76,10 +97,12 @@ public class GooglePlayManager
     /// <summary>The board keeps the player's best score.</summary>
     public void SubmitScoreById(string p_leaderboardId, long p_score)
     {
+        Dictionary<string, long> l_all = LeaderboardScores;
         long l_best;
-        LeaderboardScores.TryGetValue(p_leaderboardId, out l_best);
-        LeaderboardScores[p_leaderboardId] = Math.Max(l_best, p_score);
-        Debug.LogFormat("GooglePlay: leaderboard {0} score {1}", p_leaderboardId, LeaderboardScores[p_leaderboardId]);
+        l_all.TryGetValue(p_leaderboardId, out l_best);
+        l_all[p_leaderboardId] = Math.Max(l_best, p_score);
+        Write("GooglePlayLeaderboards", l_all);
+        Debug.LogFormat("GooglePlay: leaderboard {0} score {1}", p_leaderboardId, l_all[p_leaderboardId]);
     }
 
     public void ShowAchievementsUI()
