@@ -97,6 +97,8 @@ public static class GameStart
         Child<Text>(l_box.OKButtonType.gameObject, "Label");
         Child<Text>(l_box.CancelButtonType.gameObject, "Label");
         Child<Text>(l_box.IgnorButtonType.gameObject, "Label");
+        l_modal.LoadingModalBox = Child<LoadingBox>(l_modal.gameObject, "LoadingModalBox");
+        l_modal.LoadingModalBox.gameObject.SetActive(false);
         EngineHost.LoadScene(Root<RootStartManager>(), l_static, l_mission.gameObject, l_ui, Root<NewSoundManager>(),
             l_solteRo, Root<GoalDetermine>(), Root<BallTarget>(), l_wall, l_keeper, Root<CameraManager>(typeof(Camera)),
             Root<SlowMotion>(), l_effects, Root<SolteroBillingManager>());
