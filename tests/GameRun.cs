@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +16,18 @@ public sealed class GameRun : IDisposable
         Folder = p_folder ?? Path.Combine(Path.GetTempPath(), "gamerun-" + Guid.NewGuid().ToString("N"));
         EngineHost.PersistentDataPath = Folder;
         EngineHost.Reset();
+        // A new process: no handler of an earlier run stays on the game's and the stand-ins' static events.
+        foreach (Type l_type in typeof(csStatic).Assembly.GetTypes())
+        {
+            foreach (EventInfo l_event in l_type.GetEvents(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                FieldInfo l_field = l_type.GetField(l_event.Name, BindingFlags.Static | BindingFlags.NonPublic);
+                if (l_field != null && !l_type.ContainsGenericParameters)
+                {
+                    l_field.SetValue(null, null);
+                }
+            }
+        }
         GameStart.LoadScene();
     }
 
