@@ -50,6 +50,9 @@ public static class GameStart
             l_effectManager.PrefabEffectList.Add(Child<Transform>(l_effects, "PrefabEffect" + i).gameObject);
         }
         GameObject l_ui = Root<csUIControl>();
+        // The developer panels: nothing opens them in code, so they wait hidden in the UI until a developer shows them.
+        GameObject[] l_devPanels = { Child<DevelopPanelUI_Com>(l_ui, "DevelopPanel").gameObject, Child<Develop2PanelUI_Com>(l_ui, "Develop2Panel").gameObject };
+        Array.ForEach(l_devPanels, p_panel => p_panel.SetActive(false));
         EngineHost.LoadScene(Root<RootStartManager>(), l_static, l_mission.gameObject, l_ui, Root<NewSoundManager>(),
             l_solteRo, Root<GoalDetermine>(), Root<BallTarget>(), l_wall, l_keeper, Root<CameraManager>(typeof(Camera)),
             Root<SlowMotion>(), l_effects);
@@ -57,6 +60,12 @@ public static class GameStart
         csUIControl l_csUI = l_ui.GetComponent<csUIControl>();
         l_csUI._ScrollPage.DF_LangTitleLabel = Children<Text>(l_csUI._ScrollPage.gameObject, "DF_LangTitleLabel", 14);
         l_csUI._TopBarUI.SaleImg = Objects(l_csUI._TopBarUI.gameObject, "SaleImg", 2);
+        // The developer panels' sliders reach every tuning value (Unity's default range is 0..1).
+        Array.ForEach(l_devPanels, p_panel => Array.ForEach(p_panel.GetComponentsInChildren<Slider>(true), p_slider => p_slider.maxValue = 50f));
+        // The playing panel's skill buttons (on and off looks), set up as a stage starts.
+        l_csUI._PlayingUI.FireBallBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "FireBallBTNBacgGround", 2);
+        l_csUI._PlayingUI.Score2XBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "Score2XBTNBacgGround", 2);
+        l_csUI._PlayingUI.BigBallBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "BigBallBTNBacgGround", 2);
     }
 
     static GameObject Root<T>(params Type[] p_more) where T : Component

@@ -36,10 +36,9 @@ public class GoalPathDataManager : Singleton_Mono<GoalPathDataManager>
     public bool ISCurrentGoalPathDrawLine()
     {
         //m_ISUseGoalTargetPath 체크
-        if (m_ISUseGoalTargetPath)
+        if (!m_ISUseGoalTargetPath)
         {
-            // Returns false whenever a target path is in use, so the collision check below runs
-            // only when no path is in use.
+            // With no target path in use there is nothing to pass through.
             return false;
         }
 

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Text;
 
 namespace UnityEngine
@@ -217,8 +218,11 @@ namespace UnityEngine
         public static Font CreateDynamicFontFromOSFont(string p_name, int p_size) => new Font(p_name);
         public static Font CreateDynamicFontFromOSFont(string[] p_names, int p_size) => new Font(p_names.Length > 0 ? p_names[0] : "");
 
-        // The stand-in knows no fonts of the machine.
-        public static string[] GetOSInstalledFontNames() => new string[0];
+        // The machine's font files (names without extension) in the usual font folders.
+        public static string[] GetOSInstalledFontNames() =>
+            new[] { Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "/usr/share/fonts", "/System/Library/Fonts" }
+                .Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*.?tf", SearchOption.AllDirectories))
+                .Select(Path.GetFileNameWithoutExtension).Distinct().OrderBy(n => n, StringComparer.Ordinal).ToArray();
     }
 
     public sealed class AudioClip : Object

@@ -17,6 +17,7 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, float>> s_Destroys = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<string, MethodInfo> s_Methods = new Dictionary<string, MethodInfo>();
         static bool s_Loading = true;   // objects made before LoadScene wait for it to be woken
+        static string s_PendingGUIClick;
 
         internal sealed class Invocation
         {
@@ -36,7 +37,15 @@ namespace UnityEngine
         // A fresh engine: every object destroyed, time at 0, input cleared, PlayerPrefs re-read.
         public static void Reset()
         {
-            // No callbacks: the old objects simply read as destroyed.
+            // The old scene unloads: its woken behaviours get OnDestroy (where they let go of static events),
+            // no other callback; then its objects read as destroyed.
+            foreach (MonoBehaviour l_b in s_Behaviours.ToArray())
+            {
+                if (l_b.m_Awoken && !l_b.m_Destroyed)
+                {
+                    Call(l_b, "OnDestroy");
+                }
+            }
             foreach (GameObject l_g in s_Objects)
             {
                 l_g.m_Destroyed = true;
@@ -48,6 +57,7 @@ namespace UnityEngine
             s_Invokes.Clear();
             s_Destroys.Clear();
             s_Loading = true;
+            s_PendingGUIClick = null;
             Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = Time.fixedTime = 0;
             Time.frameCount = 0;
             Time.timeScale = 1;
@@ -204,6 +214,13 @@ namespace UnityEngine
             {
                 Call(l_b, "LateUpdate");
             }
+            GUI.s_Click = s_PendingGUIClick;
+            s_PendingGUIClick = null;
+            foreach (MonoBehaviour l_b in Running)
+            {
+                Call(l_b, "OnGUI");
+            }
+            GUI.s_Click = null;
             foreach (Coroutine l_c in s_Coroutines.ToArray())
             {
                 if (!l_c.m_Done && l_c.m_Wait is WaitForEndOfFrame)
@@ -241,6 +258,9 @@ namespace UnityEngine
 
         // A touch that begins and ends in place (two frames).
         public static void Tap(Vector2 p_position) => Swipe(p_position, p_position, 1);
+
+        // A click on the immediate-mode GUI button labelled p_text, in the next frame's OnGUI pass.
+        public static void ClickGUI(string p_text) => s_PendingGUIClick = p_text;
 
         // ---- Messages ----
 

@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine's immediate-mode GUI (GUI, GUILayout, GUIStyle, GUISkin): nothing is drawn and no
-// control is ever clicked; only the state scripts set is kept.
+// Stand-in for UnityEngine's immediate-mode GUI (GUI, GUILayout, GUIStyle, GUISkin): nothing is drawn; a button
+// is clicked only when the host asks (EngineHost.ClickGUI); only the state scripts set is kept.
 namespace UnityEngine
 {
     public class GUIStyleState
@@ -21,15 +21,16 @@ namespace UnityEngine
     {
         public static GUISkin skin { get; set; } = new GUISkin();
         public static int depth { get; set; }
+        internal static string s_Click;     // the label the host clicks in this OnGUI pass
 
         public static void Label(Rect p_position, Texture p_image, GUIStyle p_style) { }
-        public static bool Button(Rect p_position, string p_text) => false;
+        public static bool Button(Rect p_position, string p_text) => p_text == s_Click;
     }
 
     public static class GUILayout
     {
         public static Vector2 BeginScrollView(Vector2 p_scrollPosition) => p_scrollPosition;
         public static void EndScrollView() { }
-        public static bool Button(string p_text) => false;
+        public static bool Button(string p_text) => p_text == GUI.s_Click;
     }
 }
