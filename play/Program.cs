@@ -99,6 +99,9 @@ public static class GameStart
         Child<Text>(l_box.IgnorButtonType.gameObject, "Label");
         l_modal.LoadingModalBox = Child<LoadingBox>(l_modal.gameObject, "LoadingModalBox");
         l_modal.LoadingModalBox.gameObject.SetActive(false);
+        // The developer panels: nothing opens them in code, so they wait hidden in the UI until a developer shows them.
+        GameObject[] l_devPanels = { Child<DevelopPanelUI_Com>(l_ui, "DevelopPanel").gameObject, Child<Develop2PanelUI_Com>(l_ui, "Develop2Panel").gameObject };
+        Array.ForEach(l_devPanels, p_panel => p_panel.SetActive(false));
         EngineHost.LoadScene(Root<RootStartManager>(), l_static, l_mission.gameObject, l_ui, Root<NewSoundManager>(),
             l_solteRo, Root<GoalDetermine>(), Root<BallTarget>(), l_wall, l_keeper, Root<CameraManager>(typeof(Camera)),
             Root<SlowMotion>(), l_effects, Root<SolteroBillingManager>());
@@ -108,6 +111,8 @@ public static class GameStart
         l_csUI._TopBarUI.SaleImg = Objects(l_csUI._TopBarUI.gameObject, "SaleImg", 2);
         // The gold shop's sale badges; the playing panel's skill buttons (on and off backgrounds).
         l_csUI.BuyGoldPanelUICom.SaleImg = Objects(l_csUI.BuyGoldPanelUICom.gameObject, "SaleImg", 2);
+        // The developer panels' sliders reach every tuning value (Unity's default range is 0..1).
+        Array.ForEach(l_devPanels, p_panel => Array.ForEach(p_panel.GetComponentsInChildren<Slider>(true), p_slider => p_slider.maxValue = 50f));
         l_csUI._PlayingUI.FireBallBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "FireBallBTNBacgGround", 2);
         l_csUI._PlayingUI.Score2XBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "Score2XBTNBacgGround", 2);
         l_csUI._PlayingUI.BigBallBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "BigBallBTNBacgGround", 2);
