@@ -50,13 +50,29 @@ public static class GameStart
             l_effectManager.PrefabEffectList.Add(Child<Transform>(l_effects, "PrefabEffect" + i).gameObject);
         }
         GameObject l_ui = Root<csUIControl>();
+        // The message boxes' canvas; its background box's prefab is a MessageBox (the field is typed ModalBox).
+        GameObject l_modal = Root<ModalTopCanvas>();
+        MessageBox l_box = Child<MessageBox>(l_modal, "BGModalMessageBox");
+        l_modal.GetComponent<ModalTopCanvas>().BGModalMessageBox = l_box;
         EngineHost.LoadScene(Root<RootStartManager>(), l_static, l_mission.gameObject, l_ui, Root<NewSoundManager>(),
             l_solteRo, Root<GoalDetermine>(), Root<BallTarget>(), l_wall, l_keeper, Root<CameraManager>(typeof(Camera)),
-            Root<SlowMotion>(), l_effects);
+            Root<SlowMotion>(), l_effects, l_modal);
         // Links that the scripts first read in Start.
         csUIControl l_csUI = l_ui.GetComponent<csUIControl>();
         l_csUI._ScrollPage.DF_LangTitleLabel = Children<Text>(l_csUI._ScrollPage.gameObject, "DF_LangTitleLabel", 14);
         l_csUI._TopBarUI.SaleImg = Objects(l_csUI._TopBarUI.gameObject, "SaleImg", 2);
+        // The options: the sound toggles (the options' own and the pause's) call the options' handlers.
+        l_csUI._Option.BGMToggleBtn.onValueChanged.AddListener(l_csUI._Option._On_ChangeBGMTlg);
+        l_csUI._Option.EffectToggleBtn.onValueChanged.AddListener(l_csUI._Option._On_ChangeEffectTlg);
+        l_csUI._Pause.BGMSoundTlg.onValueChanged.AddListener(l_csUI._Option._On_ChangeBGMTlg);
+        l_csUI._Pause.EffectSoundTlg.onValueChanged.AddListener(l_csUI._Option._On_ChangeEffectTlg);
+        // The message box's OK and Cancel buttons carry their labels.
+        Child<Text>(l_box.OKButtonType.gameObject, "Label");
+        Child<Text>(l_box.CancelButtonType.gameObject, "Label");
+        // A stage's playing panel: its skill buttons' two backgrounds each.
+        l_csUI._PlayingUI.FireBallBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "FireBallBTNBacgGround", 2);
+        l_csUI._PlayingUI.Score2XBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "Score2XBTNBacgGround", 2);
+        l_csUI._PlayingUI.BigBallBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "BigBallBTNBacgGround", 2);
     }
 
     static GameObject Root<T>(params Type[] p_more) where T : Component

@@ -15,9 +15,7 @@ using SimpleJSON;
 public class FingerSoccerLanguageManager : Singleton_Mono<FingerSoccerLanguageManager>
 {
     /// <summary>
-    /// Tracks the code last passed to LanguageManager.ChangeLanguage, but SetChangeLanguage leaves
-    /// it unchanged for Italian, Portugal, Spanish and Indonesia, so after those it can still hold
-    /// the previous language's code.
+    /// Tracks the code last passed to LanguageManager.ChangeLanguage.
     /// </summary>
     [SerializeField][ShowOnly] string m_CurrentLocalizeCode = "en";
 
@@ -343,25 +341,27 @@ public class FingerSoccerLanguageManager : Singleton_Mono<FingerSoccerLanguageMa
                     LanguageManager.Instance.ChangeLanguage("vi-VN");
                 }
                 break;
-            // These four cases change the text language but leave m_CurrentLocalizeCode on its
-            // previous value.
             case E_ContryType.Italian:
                 {
+                    m_CurrentLocalizeCode = "it-IT";
                     LanguageManager.Instance.ChangeLanguage("it-IT");
                 }
                 break;
             case E_ContryType.Portugal:
                 {
+                    m_CurrentLocalizeCode = "pt-PT";
                     LanguageManager.Instance.ChangeLanguage("pt-PT");
                 }
                 break;
             case E_ContryType.Spanish:
                 {
+                    m_CurrentLocalizeCode = "es";
                     LanguageManager.Instance.ChangeLanguage("es");
                 }
                 break;
             case E_ContryType.Indonesia:
                 {
+                    m_CurrentLocalizeCode = "id-ID";
                     LanguageManager.Instance.ChangeLanguage("id-ID");
                 }
                 break;

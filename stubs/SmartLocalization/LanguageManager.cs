@@ -1,5 +1,5 @@
 // Stand-in for SmartLocalization: language tables read through Resources.Load from Resources/Localization/.
-// Localization/Languages: a JSON array of {"languageCode","englishName","nativeName"}; the first is loaded at start.
+// Localization/Languages: a JSON array of {"languageCode","englishName","nativeName"}; the first is loaded at start and for a code with no table.
 // Localization/Language_<code>: a JSON object of key -> text.
 using System;
 using System.Collections.Generic;
@@ -50,10 +50,11 @@ namespace SmartLocalization
             }
         }
 
-        /// <summary>Loads the table of p_code and tells the listeners; an unknown code keeps the current table.</summary>
+        /// <summary>Loads the table of p_code (a code with no table: the first-listed language's) and tells the listeners.</summary>
         public void ChangeLanguage(string p_code)
         {
-            if (Load(p_code) && OnChangeLanguage != null)
+            Load(p_code);
+            if (OnChangeLanguage != null)
             {
                 OnChangeLanguage(this);
             }
@@ -74,16 +75,15 @@ namespace SmartLocalization
             return found ?? m_Cultures.Find(p_c => string.Equals(p_c.languageCode.Split('-')[0], device.TwoLetterISOLanguageName, StringComparison.OrdinalIgnoreCase));
         }
 
-        bool Load(string p_code)
+        void Load(string p_code)
         {
             TextAsset table = Resources.Load<TextAsset>("Localization/Language_" + p_code);
             if (table == null)
             {
-                Debug.LogError("No language table for " + p_code);
-                return false;
+                Debug.Log("No language table for " + p_code + ": " + m_Cultures[0].languageCode);
+                table = Resources.Load<TextAsset>("Localization/Language_" + m_Cultures[0].languageCode);
             }
             m_Texts = JsonSerializer.Deserialize<Dictionary<string, string>>(table.text);
-            return true;
         }
     }
 }
