@@ -113,6 +113,11 @@ public static class GameStart
         l_csUI.BuyGoldPanelUICom.SaleImg = Objects(l_csUI.BuyGoldPanelUICom.gameObject, "SaleImg", 2);
         // The developer panels' sliders reach every tuning value (Unity's default range is 0..1).
         Array.ForEach(l_devPanels, p_panel => Array.ForEach(p_panel.GetComponentsInChildren<Slider>(true), p_slider => p_slider.maxValue = 50f));
+        // The options: the sound toggles (the options' own and the pause's) call the options' handlers.
+        l_csUI._Option.BGMToggleBtn.onValueChanged.AddListener(l_csUI._Option._On_ChangeBGMTlg);
+        l_csUI._Option.EffectToggleBtn.onValueChanged.AddListener(l_csUI._Option._On_ChangeEffectTlg);
+        l_csUI._Pause.BGMSoundTlg.onValueChanged.AddListener(l_csUI._Option._On_ChangeBGMTlg);
+        l_csUI._Pause.EffectSoundTlg.onValueChanged.AddListener(l_csUI._Option._On_ChangeEffectTlg);
         l_csUI._PlayingUI.FireBallBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "FireBallBTNBacgGround", 2);
         l_csUI._PlayingUI.Score2XBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "Score2XBTNBacgGround", 2);
         l_csUI._PlayingUI.BigBallBTNBacgGround = Objects(l_csUI._PlayingUI.gameObject, "BigBallBTNBacgGround", 2);
