@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -38,6 +39,10 @@ public static class GameStart
         // The pitch: the goal line's middle at the origin, the ball's target, the wall, the keeper, the cameras.
         GameObject l_wall = Root<Wall>();
         l_wall.tag = "Wall";
+        for (int i = 0; i < 4; i++)
+        {
+            Child<WallActor>(l_wall, "WallActor" + i, typeof(Animator));   // the stage flow: the wall's players
+        }
         GameObject l_keeper = Root<GoalKepperGenelicAI_Com>(typeof(Animator));
         GoalKepperGenelicAI_Com l_keeperAI = l_keeper.GetComponent<GoalKepperGenelicAI_Com>();
         l_keeperAI.effect = new List<GameObject> { Child<Transform>(l_keeper, "effect").gameObject };
@@ -49,14 +54,48 @@ public static class GameStart
         {
             l_effectManager.PrefabEffectList.Add(Child<Transform>(l_effects, "PrefabEffect" + i).gameObject);
         }
+        GameObject l_camera = Root<CameraManager>(typeof(Camera));
+        l_camera.tag = "MainCamera";   // the stage flow: the game camera is the main one (the added score's label)
         GameObject l_ui = Root<csUIControl>();
+        // The stage flow: the stage list's row prototype (four stage buttons, three stars each), the countdown
+        // panel on cs321Ok, the success panel on its component, with three stars and its own counters.
+        csUIControl l_uiScene = l_ui.GetComponent<csUIControl>();
+        ScrollPagePanelUI_Com l_page = l_uiScene._ScrollPage = Child<ScrollPagePanelUI_Com>(l_ui, "_ScrollPage");
+        l_page.ChildInfiniteScroll = Child<InfiniteScroll>(l_page.gameObject, "ChildInfiniteScroll", typeof(InGameScrollItemContaner_Com));
+        l_page.ChildInfiniteScroll.itemPrototype = Child<RectTransform>(l_page.ChildInfiniteScroll.gameObject, "itemPrototype");
+        l_page.ChildRowItemCom = Child<InGameScrollRowItem_Com>(l_page.ChildInfiniteScroll.itemPrototype.gameObject, "RowItem");
+        for (int i = 0; i < 4; i++)
+        {
+            l_page.ChildRowItemCom.ChildBTNList.Add(Child<csLevel1Panel>(l_page.ChildRowItemCom.gameObject, "Stage" + i, typeof(Button)));
+            l_page.ChildRowItemCom.ChildBTNList[i].StarImageList.AddRange(Children<Image>(l_page.ChildRowItemCom.ChildBTNList[i].gameObject, "Star", 3));
+        }
+        l_uiScene._3210 = (l_uiScene.cs321 = Child<cs321Ok>(l_ui, "_3210")).gameObject;
+        l_uiScene._MissionSuccess = (l_uiScene._MissionSuccessCom = Child<MissionSuccessPanel_Com>(l_ui, "_MissionSuccess")).gameObject;
+        l_uiScene._MissionSuccessCom.StarImageList.AddRange(Children<Image>(l_uiScene._MissionSuccess, "StarImage", 3));
+        MissionSuccessAniPanelUI_Com l_ani = l_uiScene._MissionSuccessCom.MissionAniPanelUICom = Child<MissionSuccessAniPanelUI_Com>(l_uiScene._MissionSuccess, "MissionAniPanelUICom");
+        for (int i = 0; i < 3; i++)
+        {
+            l_ani.StarDoAniRectList.Add(Child<DOTweenAnimation>(l_ani.gameObject, "Star" + i, typeof(Image)));
+            l_ani.m_StarImageList.Add(l_ani.StarDoAniRectList[i].GetComponent<Image>());
+            l_ani.m_StarGuideRectList.Add(Child<RectTransform>(l_ani.gameObject, "StarGuide" + i));
+        }
+        l_ani.ScoreTweenLabel = Child<csCountingTween>(l_ani.gameObject, "ScoreTweenLabel");
+        l_ani.SuccesGoldTweenLabel = Child<csCountingTween>(l_ani.gameObject, "SuccesGoldTweenLabel");
         EngineHost.LoadScene(Root<RootStartManager>(), l_static, l_mission.gameObject, l_ui, Root<NewSoundManager>(),
-            l_solteRo, Root<GoalDetermine>(), Root<BallTarget>(), l_wall, l_keeper, Root<CameraManager>(typeof(Camera)),
-            Root<SlowMotion>(), l_effects);
+            l_solteRo, Root<GoalDetermine>(), Root<BallTarget>(), l_wall, l_keeper, l_camera,
+            Root<SlowMotion>(), l_effects, Root<GoalKeeperDataManager>(),
+            Root<CameraShakeManager>());
         // Links that the scripts first read in Start.
         csUIControl l_csUI = l_ui.GetComponent<csUIControl>();
         l_csUI._ScrollPage.DF_LangTitleLabel = Children<Text>(l_csUI._ScrollPage.gameObject, "DF_LangTitleLabel", 14);
         l_csUI._TopBarUI.SaleImg = Objects(l_csUI._TopBarUI.gameObject, "SaleImg", 2);
+        // The stage flow: the success panel's counters count on its labels; the skill buttons' backgrounds.
+        l_ani.ScoreTweenLabel.CountLabel = l_ani.ScoreLabel;
+        l_ani.SuccesGoldTweenLabel.CountLabel = l_ani.SuccesGoldLabel;
+        PlayingPanel_Com l_playing = l_csUI._PlayingUI;
+        l_playing.FireBallBTNBacgGround = Objects(l_playing.FireBallBTN.gameObject, "FireBallBTNBacgGround", 2);
+        l_playing.Score2XBTNBacgGround = Objects(l_playing.Score2XBTN.gameObject, "Score2XBTNBacgGround", 2);
+        l_playing.BigBallBTNBacgGround = Objects(l_playing.BigBallBTN.gameObject, "BigBallBTNBacgGround", 2);
     }
 
     static GameObject Root<T>(params Type[] p_more) where T : Component

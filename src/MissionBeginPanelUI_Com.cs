@@ -59,6 +59,7 @@ public class MissionBeginPanelUI_Com : MonoBehaviour {
 
 	public void _On_HomeBackClick() {
 		UnRegistBackEvent_PlayBeginUI() ;
+		StopAutoSkip();
 		csStatic.instance.ui._On_HomeMainUI();
 	}
 

@@ -182,7 +182,7 @@ public class MissionSuccessPanel_Com : MonoBehaviour
 
 		Singleton_Mono<PlayerDataManager>.GetI.SavePlayerExtendData(true);
 
-		ScrollPagePanelUI_Com.SetAttributeCurrentLevelInStageIndex(csStatic.instance.curLevelIndex, eLv1Stat.Open);
+		ScrollPagePanelUI_Com.SetAttributeCurrentLevelInStageIndex(csStatic.instance.curLevelIndex + 1, eLv1Stat.Open);
 
 	}
 

@@ -112,7 +112,8 @@ public class ShootAI : Shoot
             }
             else
             {
-                s.ui.selectMissionFail(state == E_MissionStateType.DirectFail);
+                // Out of shots, a miss in notmiss or out of time: the continue offer comes first.
+                s.ui.selectMissionFail(false);
             }
             return;
         }
@@ -146,7 +147,6 @@ public class ShootAI : Shoot
             s.TargetShootBonus.SetTargetShootBonusRandomVisible();
             s.ui._PlayingUI.UpdateDefaultSkillBTNs();
         }
-        s.ui._PlayingUI.UpdateDistlabel(0f);
         Singleton_Mono<EffectManager>.GetI.ResetAllEffect();
         if (GoalKepperGenelicAI_Com.share != null)
         {

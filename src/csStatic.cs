@@ -367,9 +367,9 @@ public class csStatic : MonoBehaviour
 			if (misgamemode == eModeInMission.arcade)
 			{
 				// Arcade mode: shots allowed are the mission shot count plus extra goals earned
-				// from Ball bonuses; when the shot count reaches that total the mission moves to
-				// DelayFail.
-				int refinedvalue = mis.curMission[(int)E_MissionData.Shoot] + mis.GetCurrentMissionEXGoal() + 0;
+				// from Ball bonuses and the ball's and member's extra shots; when the shot count
+				// reaches that total the mission moves to DelayFail.
+				int refinedvalue = mis.curMission[(int)E_MissionData.Shoot] + mis.GetCurrentMissionEXGoal() + mis.CurrentItemEXGoalCount;
 
 				int curshootcnt = mis.GetCurrentShootCount();
 

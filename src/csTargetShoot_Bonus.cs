@@ -296,13 +296,13 @@ public class csTargetShoot_Bonus : MonoBehaviour
 			1.133002132f,
 		};
 
-		// Every band below the outer edge yields Yellow, so only dist under r[0]/TileScale is
-		// None. Larger TileScale shrinks the bands: with TileScale 2, None needs dist under about
-		// 0.243.
-		ret = (dist < r [0] * (1/TileScale)) ? eTarget.None :	// ' 10 -
+		// Every band inside the outer edge yields Yellow (the bonus hit); beyond r[2]/TileScale is
+		// None. Larger TileScale shrinks the bands: with TileScale 2, a hit needs dist under about
+		// 0.567.
+		ret = (dist < r [0] * (1/TileScale)) ? eTarget.Yellow :	// ' 10 -
 			(dist < r [1] * (1/TileScale)) ? eTarget.Yellow :	// 10-30
 			(dist < r [2] * (1/TileScale)) ? eTarget.Yellow :	// 30 - 50
-			eTarget.Yellow;																				// 50 -
+			eTarget.None;																				// 50 -
 
 		switch (ret) {
 		case eTarget.Yellow:

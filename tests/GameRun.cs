@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -23,6 +24,47 @@ public sealed class GameRun : IDisposable
         EngineHost.RunSeconds(p_seconds);
     }
 
+    /// <summary>Steps frames until p_done holds, failing the test after p_seconds.</summary>
+    public void Until(Func<bool> p_done, float p_seconds = 10f)
+    {
+        for (float l_time = 0f; l_time < p_seconds && !p_done(); l_time += EngineHost.FrameTime)
+        {
+            EngineHost.Step();
+        }
+        Assert.True(p_done(), "timed out");
+    }
+
+    /// <summary>
+    /// From the main menu as the player goes (the daily gift taken if it is offered): taps stage p_index in the
+    /// stage list, which takes its entry fee, presses Play on the mission intro and returns once the countdown
+    /// is over and the ball is ready for a swipe.
+    /// </summary>
+    public void StartStage(int p_index)
+    {
+        Until(() => UI._TopBarUI.gameObject.activeSelf && Time.time > 1f);
+        if (UI.DailyGiftPanelUICom.gameObject.activeSelf)
+        {
+            UI.DailyGiftPanelUICom._On_OKBTNClickEvent();
+        }
+        csLevel1Panel l_stage = Array.Find(UnityEngine.Object.FindObjectsOfType<csLevel1Panel>(), p_stage => p_stage.MapIndexNum == p_index);
+        l_stage.GetComponent<Button>().onClick.Invoke();
+        Until(() => UI._MissionBegin.gameObject.activeInHierarchy);
+        UI._MissionBegin._On_PlayClick();
+        Until(() => !UI.cs321.ing && UI.ISShootEnable && UI._PlayingUI.gameObject.activeInHierarchy);
+    }
+
+    // Swipe ends from the ball at the screen's foot (720x1280): the goal's centre, its top-left corner, wide.
+    public static readonly Vector2 Centre = new Vector2(360f, 840f);
+    public static readonly Vector2 TopLeft = new Vector2(91f, 1096f);
+    public static readonly Vector2 Wide = new Vector2(680f, 840f);
+
+    /// <summary>A swipe from the ball to p_to; returns once the shot's end is handled.</summary>
+    public void Shoot(Vector2 p_to)
+    {
+        EngineHost.Swipe(new Vector2(360f, 200f), p_to, 8);
+        Until(() => !ShootAI.shareAI.IsShoot);
+    }
+
     /// <summary>The scene's panels and managers, as the game reaches them.</summary>
     public static csUIControl UI
     {
@@ -37,7 +79,23 @@ public sealed class GameRun : IDisposable
     public void Dispose()
     {
         Application.Quit();
-        // The job ran through the scene without an exception logged on the way.
-        Assert.DoesNotContain(EngineHost.LogLines, p_line => p_line.StartsWith("Exception"));
+        try
+        {
+            // The job ran through the scene without an exception logged on the way.
+            Assert.DoesNotContain(EngineHost.LogLines, p_line => p_line.StartsWith("Exception"));
+        }
+        finally
+        {
+            // The scene closes as a quitting app's does: OnDestroy unhooks the game's static events (csStatic from
+            // GoalDetermine.EventFinishShoot), which a later run's shots would otherwise still reach.
+            foreach (GameObject l_object in UnityEngine.Object.FindObjectsOfType<GameObject>())
+            {
+                if (l_object.transform.parent == null)
+                {
+                    UnityEngine.Object.Destroy(l_object);
+                }
+            }
+            EngineHost.Step();
+        }
     }
 }
