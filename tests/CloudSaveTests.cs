@@ -26,7 +26,7 @@ public class CloudSaveTests
             int l_stars = GameRun.Data.GetStageStarCount(9);
             string l_page = PlayerPrefs.GetString("stage_1");
             Assert.True(l_stars > 0);
-            Assert.StartsWith("1<i>", l_page);
+            Assert.StartsWith("0<i>1<i>", l_page);
             GooglePlayManager l_play = SA_Singleton<GooglePlayManager>.Instance;
             Assert.Equal(10, l_play.AchievementSteps["achievement_stage"]);
             Assert.Equal(10, l_play.LeaderboardScores["leaderboard_stage"]);
