@@ -2,9 +2,9 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// The tutorial image panel of the playing screen. A stage in TutorialStageList shows its image
-/// (TutorialImageList, same order) the first time it is played; p_direct shows it again. The
-/// reset handler closes it.
+/// The tutorial image panel of the playing screen: a stage in TutorialStageList shows its image
+/// (TutorialImageList, same order); the reset handler closes it. Nothing is animated here, so a
+/// direct show looks like any other.
 /// </summary>
 public class TutorialPanelUI_Com : MonoBehaviour
 {
@@ -14,12 +14,10 @@ public class TutorialPanelUI_Com : MonoBehaviour
     public void ShowImageTutorial(int p_stage, bool p_direct)
     {
         int l_index = TutorialStageList.IndexOf(p_stage);
-        string l_key = "Tutorial_" + p_stage;
-        if (l_index < 0 || l_index >= TutorialImageList.Count || (!p_direct && PlayerPrefs.GetInt(l_key, 0) == 1))
+        if (l_index < 0 || l_index >= TutorialImageList.Count)
         {
             return;
         }
-        PlayerPrefs.SetInt(l_key, 1);
         gameObject.SetActiveSelf(true);
         TutorialImageList[l_index].SetActiveSelf(true);
     }
