@@ -12,9 +12,17 @@ public sealed class GameRun : IDisposable
 {
     public readonly string Folder;
 
+    // Each test process keeps its runs' folders under one of its own, gone when the process ends.
+    static readonly string s_Root = Path.Combine(Path.GetTempPath(), "gamerun-" + Environment.ProcessId);
+
+    static GameRun()
+    {
+        AppDomain.CurrentDomain.ProcessExit += (p_sender, p_args) => Directory.Delete(s_Root, true);
+    }
+
     public GameRun(string p_folder = null)
     {
-        Folder = p_folder ?? Path.Combine(Path.GetTempPath(), "gamerun-" + Guid.NewGuid().ToString("N"));
+        Folder = p_folder ?? Path.Combine(s_Root, Guid.NewGuid().ToString("N"));
         EngineHost.PersistentDataPath = Folder;
         EngineHost.Reset();
         // A new process: no handler of an earlier run stays on the game's and the stand-ins' static events.

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.WWW: an http(s) address is fetched by HttpClient in the background; a file://
-// address is read at once. `yield return www` waits (CustomYieldInstruction) until isDone.
+// address is read at once. `yield return www` waits (CustomYieldInstruction) until isDone. A request is done in the frame after
+// the one that made it: that frame waits for the answer (up to 10 s), so a run doesn't depend on the machine's speed.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -14,6 +15,7 @@ namespace UnityEngine
 
         readonly Task<(byte[] m_Bytes, string m_Error)> m_Task;
         Texture2D m_Texture;
+        readonly int m_Frame = Time.frameCount;
 
         public WWW(string p_url)
         {
@@ -54,7 +56,7 @@ namespace UnityEngine
             }
         }
 
-        public bool isDone => m_Task.IsCompleted;
+        public bool isDone => Time.frameCount > m_Frame && m_Task.Wait(10000);
         public float progress => isDone ? 1 : 0;
         public override bool keepWaiting => !isDone;
 
