@@ -156,6 +156,13 @@ public static class GameStart
         l_playing.FireBallBTNBacgGround = Objects(l_playing.FireBallBTN.gameObject, "FireBallBTNBacgGround", 2);
         l_playing.Score2XBTNBacgGround = Objects(l_playing.Score2XBTN.gameObject, "Score2XBTNBacgGround", 2);
         l_playing.BigBallBTNBacgGround = Objects(l_playing.BigBallBTN.gameObject, "BigBallBTNBacgGround", 2);
+        // The skills: the skill banner's image and its six sprite slots, the buy panel's three skill pictures
+        // (slots without art: nothing is drawn), the ball at its normal size and its skill looks (0 fire, 1 double score).
+        l_playing.FireShootPanelCom.BGImage.Add(Child<Image>(l_playing.FireShootPanelCom.gameObject, "BGImage"));
+        l_playing.FireShootPanelCom.BGImageTwo.AddRange(new Sprite[6]);
+        l_playing.MemBuyItemPanel.SkillImgList = new Sprite[3];
+        l_csStatic.shootai.transform.localScale = new Vector3(0.04302292f, 0.04302292f, 0.04302292f);
+        l_csStatic.shootai.BallChangeEffects = Objects(l_csStatic.shootai.gameObject, "BallChangeEffect", 2);
     }
 
     static GameObject Root<T>(params Type[] p_more) where T : Component

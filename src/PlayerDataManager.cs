@@ -148,6 +148,7 @@ using UnityEngine;
             GoalKepperGenelicAI_Com.share.SetGoalKepperColsState(false);
 
             m_ISInGameUseInstanceBall = true;
+            m_InGameInstanceBallType = m_PlayerBallNMemberData.SelectBallType;
         }
         /// <summary>
         /// Normal scale of the ball; SetRestoreBallType snaps back to this value.

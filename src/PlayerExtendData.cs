@@ -118,9 +118,7 @@ public class PlayerExtendData : JsonBaseTemple
 				}
 				else
 				{
-					// The Sk_BigBall key check here writes Sk_Score2X from SkillDB, and the
-					// Sk_Score2X check below writes Sk_BigBall from SkillBB.
-					PlayerPrefs.SetInt("Sk_Score2X", p_node["SkillDB"].AsInt);
+					PlayerPrefs.SetInt("Sk_BigBall", p_node["SkillBB"].AsInt);
 				}
 
 				if(!PlayerPrefs.HasKey("Sk_Score2X"))
@@ -129,7 +127,7 @@ public class PlayerExtendData : JsonBaseTemple
 				}
 				else
 				{
-					PlayerPrefs.SetInt("Sk_BigBall", p_node["SkillBB"].AsInt);
+					PlayerPrefs.SetInt("Sk_Score2X", p_node["SkillDB"].AsInt);
 				}
 		}
 }
