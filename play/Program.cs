@@ -133,6 +133,29 @@ public static class GameStart
         }
         l_ani.ScoreTweenLabel = Child<csCountingTween>(l_ani.gameObject, "ScoreTweenLabel");
         l_ani.SuccesGoldTweenLabel = Child<csCountingTween>(l_ani.gameObject, "SuccesGoldTweenLabel");
+        // The match: the lobby's and the result's two player cards, the HUD's score counters on their own labels,
+        // a goal/miss pop-up for each side; the flags the cards show, by country code.
+        MultiPanelUI_Com l_lobbyUI = l_uiScene.MultiPanelUICom = Child<MultiPanelUI_Com>(l_ui, "MultiPanelUICom");
+        l_lobbyUI.PlayerInfoPanelUICom = Child<MultiPlayerInfoPanelUI_Com>(l_lobbyUI.gameObject, "PlayerInfoPanelUICom");
+        l_lobbyUI.OtherInfoPanelUICom = Child<MultiPlayerInfoPanelUI_Com>(l_lobbyUI.gameObject, "OtherInfoPanelUICom");
+        MultiPlayResultPanelUI_Com l_resultUI = l_uiScene.MultiResultUICom = Child<MultiPlayResultPanelUI_Com>(l_ui, "MultiResultUICom");
+        l_resultUI.MyPlayerResultInfoCom = Child<MultiResultInfoPanelUI_Com>(l_resultUI.gameObject, "MyPlayerResultInfoCom");
+        l_resultUI.OtherPlayerResultInfoCom = Child<MultiResultInfoPanelUI_Com>(l_resultUI.gameObject, "OtherPlayerResultInfoCom");
+        PlayingPanel_Com l_hud = l_uiScene._PlayingUI = Child<PlayingPanel_Com>(l_ui, "_PlayingUI");
+        l_hud.MultiMyScoreTweenLabel = Child<csCountingTween>(l_hud.gameObject, "MultiMyScoreLabel", typeof(Text));
+        l_hud.MultiOtherScoreTweenLabel = Child<csCountingTween>(l_hud.gameObject, "OtherScoreLabel", typeof(Text));
+        l_hud.MultiMyScoreLabel = l_hud.MultiMyScoreTweenLabel.CountLabel = l_hud.MultiMyScoreTweenLabel.GetComponent<Text>();
+        l_hud.OtherScoreLabel = l_hud.MultiOtherScoreTweenLabel.CountLabel = l_hud.MultiOtherScoreTweenLabel.GetComponent<Text>();
+        l_hud.PlayerGoalMisNotiCom = Child<MultiGoalMissNotiMessage_Com>(l_hud.gameObject, "PlayerGoalMisNotiCom");
+        l_hud.OtherPlayerGoalMisNotiCom = Child<MultiGoalMissNotiMessage_Com>(l_hud.gameObject, "OtherPlayerGoalMisNotiCom");
+        SpriteManager.ItemSpirteInList l_flags = new SpriteManager.ItemSpirteInList { LabelName = "Flag" };
+        Root<SpriteManager>().GetComponent<SpriteManager>().AllItemSpriteList.Add(l_flags);
+        foreach (string l_code in new HashSet<string>(PlayerDataManager.RandomFlagSpriteNameArr))
+        {
+            Sprite l_flag = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
+            l_flag.name = l_code;
+            l_flags.ItemSpriteList.Add(l_flag);
+        }
         EngineHost.LoadScene(Root<RootStartManager>(), l_static, l_mission.gameObject, l_ui, Root<NewSoundManager>(),
             l_solteRo, Root<GoalDetermine>(), Root<BallTarget>(), l_wall, l_keeper, l_camera, Root<SlowMotion>(), l_effects,
             Root<SolteroBillingManager>(), Root<GoalKeeperDataManager>(), Root<CameraShakeManager>());
@@ -156,6 +179,12 @@ public static class GameStart
         l_playing.FireBallBTNBacgGround = Objects(l_playing.FireBallBTN.gameObject, "FireBallBTNBacgGround", 2);
         l_playing.Score2XBTNBacgGround = Objects(l_playing.Score2XBTN.gameObject, "Score2XBTNBacgGround", 2);
         l_playing.BigBallBTNBacgGround = Objects(l_playing.BigBallBTN.gameObject, "BigBallBTNBacgGround", 2);
+        // The match: the goal and miss images of each side's pop-up wait hidden until it shows one.
+        foreach (MultiGoalMissNotiMessage_Com l_popup in new[] { l_playing.PlayerGoalMisNotiCom, l_playing.OtherPlayerGoalMisNotiCom })
+        {
+            l_popup.BGGoal.gameObject.SetActive(false);
+            l_popup.BGMiss.gameObject.SetActive(false);
+        }
     }
 
     static GameObject Root<T>(params Type[] p_more) where T : Component

@@ -1094,9 +1094,8 @@ public class FingerSoccerRTMGooglePlayManager : MonoBehaviour
 
         m_FakeBotInGameData.ScoreVal += tempscoreval;
 
-        // tempscoreval is never negative, so this block runs on every shot, a miss included. The
-        // goal count therefore rises on misses as well.
-        if (tempscoreval >=0)
+        // Only a shot that scored counts as a goal; a miss (0 points) leaves the count.
+        if (tempscoreval >0)
         {
             m_FakeBotInGameData.GoalCountVal++;
             m_TempPlayerScoreDatajson["SendType"].AsInt = (int)E_MultiMsgSendType.ChangeScore;

@@ -129,7 +129,7 @@ public class csMission : MonoBehaviour {
 		// Index 0 is -1, the same LevelID that getMissBallPosition and initMission1Result treat as
 		// multiplayer.
 		m_MissionCloneData [0] = -1;
-		m_MissionCloneData [2] = (int)eModeInMission.alone;
+		m_MissionCloneData [2] = (int)eModeInMission.multimode;
 		m_MissionCloneData [3] = (int)eColorInMission.none;
 		m_MissionCloneData [4] = ShootDefaultSec;
 		m_MissionCloneData [5] = ShootDefaultCount;

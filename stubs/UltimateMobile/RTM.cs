@@ -1,7 +1,8 @@
 // Stand-in for Ultimate Mobile's real-time matchmaker (namespace RTM: Matchmaker; UM_RTM_Invite,
 // UM_RTM_RoomCreatedResult, UM_RTM_ParticipantStatus, UM_RTM_PackageType): no Google service.
 // FindMatch opens, by the next frame, an auto-matching room holding only the signed-in player;
-// no opponent ever joins, so the game's own bot takes the match. Sent data reaches no one.
+// no opponent ever joins, so the game's own bot takes the match. Leaving a room updates it, empty.
+// Sent data reaches no one.
 using System;
 using UnityEngine;
 
@@ -86,10 +87,16 @@ namespace RTM
             });
         }
 
+        /// <summary>Leaving a room is answered by the next frame with an update of the now empty room.</summary>
         public static void LeaveMatch()
         {
             m_Search++;
+            bool l_inRoom = m_CurrentRoom.Participants.Count > 0;
             m_CurrentRoom = new UM_RTM_Room();
+            if (l_inRoom)
+            {
+                PhoneServiceQueue.Post(() => RoomUpdated());
+            }
         }
 
         public static void OpenInvitationUI(int p_opponents, int p_variant)
