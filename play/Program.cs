@@ -30,7 +30,12 @@ public static class GameStart
         {
             l_csStatic.Bonus.Panel[i] = Child<Transform>(l_csStatic.Bonus.gameObject, "Panel" + i).gameObject;
             Child<TextMesh>(l_csStatic.Bonus.Panel[i], "Text");
-            Child<Transform>(Child<Transform>(l_csStatic.Bonus.Panel[i], "Back_Quad").gameObject, "Bonus_Sprite");
+            MeshRenderer l_back = Child<MeshRenderer>(l_csStatic.Bonus.Panel[i], "Back_Quad");
+            Child<Transform>(l_back.gameObject, "Bonus_Sprite");
+            // The bonus round: each panel's own colour, and its place in findTarget's grid on the goal mouth (four
+            // across, three up from the bottom row).
+            l_back.sharedMaterial = new Material(Shader.Find("Standard"));
+            l_csStatic.Bonus.Panel[i].transform.localPosition = new Vector3((i % 4 - 1.5f) * 7.32f / 4f, (i / 4 + 0.5f) * 2.44f / 3f, 0f);
         }
         l_mission.csvMission = Resources.Load<TextAsset>("MissionTable");
         GameObject l_solteRo = Root<SolteRoManager>();
@@ -153,6 +158,12 @@ public static class GameStart
         l_ani.ScoreTweenLabel.CountLabel = l_ani.ScoreLabel;
         l_ani.SuccesGoldTweenLabel.CountLabel = l_ani.SuccesGoldLabel;
         PlayingPanel_Com l_playing = l_csUI._PlayingUI;
+        // The bonus round: the ball's renderers that a hit hides; Play on the bonus intro starts the round with the
+        // playing panel in its bonus layout.
+        l_csStatic.Bonus.BallRenderer = l_csStatic.shootai.gameObject.AddComponent<MeshRenderer>();
+        l_csStatic.Bonus.BShadowRenderer = Child<MeshRenderer>(l_csStatic.shootai.gameObject, "Shadow");
+        l_csUI._MinigameUI.BonusMissAniPanelUICom.PlayBTN.onClick.AddListener(l_csUI.selectPlayingBonus);
+        l_csUI._MinigameUI.BonusMissAniPanelUICom.PlayBTN.onClick.AddListener(l_playing.SetVisiblSettingBonusModePanelCom);
         l_playing.FireBallBTNBacgGround = Objects(l_playing.FireBallBTN.gameObject, "FireBallBTNBacgGround", 2);
         l_playing.Score2XBTNBacgGround = Objects(l_playing.Score2XBTN.gameObject, "Score2XBTNBacgGround", 2);
         l_playing.BigBallBTNBacgGround = Objects(l_playing.BigBallBTN.gameObject, "BigBallBTNBacgGround", 2);

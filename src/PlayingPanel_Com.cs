@@ -854,7 +854,7 @@ public class PlayingPanel_Com : MonoBehaviour
 			else
 			{
 				// The bonus round timer only moves forward while this panel is active.
-				if (csStatic.instance.Bonus.BonusModeType == E_BonusModeType.BallMoving)
+				if (csStatic.instance.Bonus.BonusModeType == E_BonusModeType.MachingTime)
 				{
 					csStatic.instance.Bonus.BonusTimeUpdate();
 				}

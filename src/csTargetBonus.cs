@@ -368,9 +368,8 @@ public class csTargetBonus : MonoBehaviour
         {
             Singleton_Mono<EffectManager>.GetI.PlayRandomGoalParticleEffect();
             Singleton_Mono<EffectManager>.GetI.PlayBonusGoldEffect();
-            // The sound is chosen from OneScoreTable even in time mode, by the panel's index into
-            // that table.
-            if (500 <= OneScoreTable[PanelPointIndex[index]])
+            // The sound follows the table that pays the panel (TimeScoreTable in time mode).
+            if (500 <= (m_BonusModeType == E_BonusModeType.MachingTime ? TimeScoreTable : OneScoreTable)[PanelPointIndex[index]])
             {
                 if (NewSoundManager.share != null)
                 {
