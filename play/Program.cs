@@ -16,7 +16,7 @@ public static class GameStart
     /// </summary>
     public static void LoadScene()
     {
-        string l_server = GameServer.Start();
+        GameServer.Start();
         GameObject l_static = Root<csStatic>();
         csStatic l_csStatic = l_static.GetComponent<csStatic>();
         csMission l_mission = l_csStatic.mis = Root<csMission>().GetComponent<csMission>();
@@ -165,28 +165,28 @@ public static class GameStart
             l_solteRo, Root<GoalDetermine>(), Root<BallTarget>(), l_wall, l_keeper, l_camera, Root<SlowMotion>(), l_effects,
             Root<SolteroBillingManager>(), Root<GoalKeeperDataManager>(), Root<CameraShakeManager>());
         // Links that the scripts first read in Start.
-        csUIControl l_csUI = l_ui.GetComponent<csUIControl>();
-        l_csUI._ScrollPage.DF_LangTitleLabel = Children<Text>(l_csUI._ScrollPage.gameObject, "DF_LangTitleLabel", 14);
-        l_csUI._TopBarUI.SaleImg = Objects(l_csUI._TopBarUI.gameObject, "SaleImg", 2);
-        // The gold shop's sale badges; the playing panel's skill buttons (on and off backgrounds).
-        l_csUI.BuyGoldPanelUICom.SaleImg = Objects(l_csUI.BuyGoldPanelUICom.gameObject, "SaleImg", 2);
+        l_uiScene._ScrollPage.DF_LangTitleLabel = Children<Text>(l_uiScene._ScrollPage.gameObject, "DF_LangTitleLabel", 14);
+        l_uiScene._TopBarUI.SaleImg = Objects(l_uiScene._TopBarUI.gameObject, "SaleImg", 2);
+        // The gold shop's sale badges.
+        l_uiScene.BuyGoldPanelUICom.SaleImg = Objects(l_uiScene.BuyGoldPanelUICom.gameObject, "SaleImg", 2);
         // The developer panels' sliders reach every tuning value (Unity's default range is 0..1).
         Array.ForEach(l_devPanels, p_panel => Array.ForEach(p_panel.GetComponentsInChildren<Slider>(true), p_slider => p_slider.maxValue = 50f));
         // The options: the sound toggles (the options' own and the pause's) call the options' handlers.
-        l_csUI._Option.BGMToggleBtn.onValueChanged.AddListener(l_csUI._Option._On_ChangeBGMTlg);
-        l_csUI._Option.EffectToggleBtn.onValueChanged.AddListener(l_csUI._Option._On_ChangeEffectTlg);
-        l_csUI._Pause.BGMSoundTlg.onValueChanged.AddListener(l_csUI._Option._On_ChangeBGMTlg);
-        l_csUI._Pause.EffectSoundTlg.onValueChanged.AddListener(l_csUI._Option._On_ChangeEffectTlg);
-        // The stage flow: the success panel's counters count on its labels; the skill buttons' backgrounds.
+        l_uiScene._Option.BGMToggleBtn.onValueChanged.AddListener(l_uiScene._Option._On_ChangeBGMTlg);
+        l_uiScene._Option.EffectToggleBtn.onValueChanged.AddListener(l_uiScene._Option._On_ChangeEffectTlg);
+        l_uiScene._Pause.BGMSoundTlg.onValueChanged.AddListener(l_uiScene._Option._On_ChangeBGMTlg);
+        l_uiScene._Pause.EffectSoundTlg.onValueChanged.AddListener(l_uiScene._Option._On_ChangeEffectTlg);
+        // The stage flow: the success panel's counters count on its labels.
         l_ani.ScoreTweenLabel.CountLabel = l_ani.ScoreLabel;
         l_ani.SuccesGoldTweenLabel.CountLabel = l_ani.SuccesGoldLabel;
-        PlayingPanel_Com l_playing = l_csUI._PlayingUI;
+        PlayingPanel_Com l_playing = l_hud;
         // The bonus round: the ball's renderers that a hit hides; Play on the bonus intro starts the round with the
         // playing panel in its bonus layout.
         l_csStatic.Bonus.BallRenderer = l_csStatic.shootai.gameObject.AddComponent<MeshRenderer>();
         l_csStatic.Bonus.BShadowRenderer = Child<MeshRenderer>(l_csStatic.shootai.gameObject, "Shadow");
-        l_csUI._MinigameUI.BonusMissAniPanelUICom.PlayBTN.onClick.AddListener(l_csUI.selectPlayingBonus);
-        l_csUI._MinigameUI.BonusMissAniPanelUICom.PlayBTN.onClick.AddListener(l_playing.SetVisiblSettingBonusModePanelCom);
+        l_uiScene._MinigameUI.BonusMissAniPanelUICom.PlayBTN.onClick.AddListener(l_uiScene.selectPlayingBonus);
+        l_uiScene._MinigameUI.BonusMissAniPanelUICom.PlayBTN.onClick.AddListener(l_playing.SetVisiblSettingBonusModePanelCom);
+        // The stage flow: the skill buttons' on and off backgrounds.
         l_playing.FireBallBTNBacgGround = Objects(l_playing.FireBallBTN.gameObject, "FireBallBTNBacgGround", 2);
         l_playing.Score2XBTNBacgGround = Objects(l_playing.Score2XBTN.gameObject, "Score2XBTNBacgGround", 2);
         l_playing.BigBallBTNBacgGround = Objects(l_playing.BigBallBTN.gameObject, "BigBallBTNBacgGround", 2);
