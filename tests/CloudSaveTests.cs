@@ -16,7 +16,7 @@ public class CloudSaveTests
         using (GameRun l_run = new GameRun())
         {
             l_folder = l_run.Folder;
-            Menu(l_run);
+            l_run.Menu();
             ClearStage(9);
             GameRun.Data.AddBallData(E_BallItemType.Tango);
             GameRun.Data.SetSelectBall(E_BallItemType.Tango);
@@ -51,7 +51,7 @@ public class CloudSaveTests
         }
         using (GameRun l_run = new GameRun(l_folder))
         {
-            Menu(l_run);
+            l_run.Menu();
             GameRun.UI.BottomPanelUICom._On_RankBTN();
             GameRun.UI.BottomPanelUICom._On_AchievementsUIClick();
             Assert.Contains("GooglePlay leaderboards UI: leaderboard_stage 10", EngineHost.LogLines);
@@ -68,7 +68,7 @@ public class CloudSaveTests
     {
         using (GameRun l_run = new GameRun())
         {
-            Menu(l_run);
+            l_run.Menu();
             string l_csv = Resources.Load<TextAsset>("MissionTable").text;
             string l_last = l_csv.TrimEnd('\n').Split('\n').Last();
             csStatic.instance.mis.misTable.Load(l_csv + "18" + l_last.Substring(l_last.IndexOf(',')) + "\n");
@@ -80,14 +80,6 @@ public class CloudSaveTests
             Load(l_run);
             Assert.Equal(l_page, PlayerPrefs.GetString("stage_2"));
         }
-    }
-
-    /// <summary>The main menu after the start, the daily gift taken.</summary>
-    static void Menu(GameRun p_run)
-    {
-        p_run.Seconds(2);
-        GameRun.UI.DailyGiftPanelUICom._On_OKBTNClickEvent();
-        p_run.Seconds(1);
     }
 
     /// <summary>The stage picked as its button does, then its success panel, which pays and records the clear.</summary>

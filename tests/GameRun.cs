@@ -55,6 +55,18 @@ public sealed class GameRun : IDisposable
         Assert.True(p_done(), "timed out");
     }
 
+    /// <summary>The main menu after the start, the daily gift taken if it is offered.</summary>
+    public GameRun Menu()
+    {
+        Until(() => UI._TopBarUI.gameObject.activeSelf && Time.time > 1f);
+        if (UI.DailyGiftPanelUICom.gameObject.activeSelf)
+        {
+            UI.DailyGiftPanelUICom._On_OKBTNClickEvent();
+            Seconds(1);
+        }
+        return this;
+    }
+
     /// <summary>
     /// From the main menu as the player goes (the daily gift taken if it is offered): taps stage p_index in the
     /// stage list, which takes its entry fee, presses Play on the mission intro and returns once the countdown
@@ -62,11 +74,7 @@ public sealed class GameRun : IDisposable
     /// </summary>
     public void StartStage(int p_index)
     {
-        Until(() => UI._TopBarUI.gameObject.activeSelf && Time.time > 1f);
-        if (UI.DailyGiftPanelUICom.gameObject.activeSelf)
-        {
-            UI.DailyGiftPanelUICom._On_OKBTNClickEvent();
-        }
+        Menu();
         csLevel1Panel l_stage = Array.Find(UnityEngine.Object.FindObjectsOfType<csLevel1Panel>(), p_stage => p_stage.MapIndexNum == p_index);
         l_stage.GetComponent<Button>().onClick.Invoke();
         Until(() => UI._MissionBegin.gameObject.activeInHierarchy);

@@ -4,16 +4,6 @@ using Xunit;
 
 public class GoldShopTests
 {
-    /// <summary>A first run with the daily gift taken: 1500 gold, the menu showing.</summary>
-    static GameRun Menu()
-    {
-        GameRun l_run = new GameRun();
-        l_run.Seconds(2);
-        GameRun.UI.DailyGiftPanelUICom._On_OKBTNClickEvent();
-        l_run.Seconds(1);
-        return l_run;
-    }
-
     /// <summary>The text of the message box on top, then its OK as the player presses it.</summary>
     static string TakeMessage()
     {
@@ -31,7 +21,7 @@ public class GoldShopTests
     [Fact]
     public void PacksAreRefusedUnpaidAndAPaidAnswerAddsThePackWithTheSaleBonus()
     {
-        using (GameRun l_run = Menu())
+        using (GameRun l_run = new GameRun().Menu())
         {
             GameRun.UI._TopBarUI._On_CoinAddBTN();
             l_run.Seconds(0.5f);
@@ -58,7 +48,7 @@ public class GoldShopTests
     [Fact]
     public void EachRewardedVideoPaysItsRowsGold()
     {
-        using (GameRun l_run = Menu())
+        using (GameRun l_run = new GameRun().Menu())
         {
             GameRun.UI._TopBarUI._On_CoinAddBTN();
             l_run.Seconds(0.5f);
@@ -89,7 +79,7 @@ public class GoldShopTests
     [Fact]
     public void GoldNearTheCapStopsAtTheCap()
     {
-        using (GameRun l_run = Menu())
+        using (GameRun l_run = new GameRun().Menu())
         {
             GameRun.Data.PPlayerInfoData.Gold = int.MaxValue - 100;
             GameRun.UI._TopBarUI.On_ShowVideo();
@@ -105,7 +95,7 @@ public class GoldShopTests
     [Fact]
     public void GoingHomeFromAStageShowsTheFullScreenAd()
     {
-        using (GameRun l_run = Menu())
+        using (GameRun l_run = new GameRun().Menu())
         {
             // Into stage 1 as its button does once the fee is paid, then the begin panel's play and the countdown.
             csStatic.instance.SetCurrentMissionSetting(0);

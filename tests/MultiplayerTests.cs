@@ -25,7 +25,7 @@ public class MultiplayerTests
         using (GameRun l_run = new GameRun())
         {
             l_folder = l_run.Folder;
-            Menu(l_run);
+            l_run.Menu();
             GameRun.UI.BottomPanelUICom._On_OptionBTN();
             GameRun.UI._Option._On_DisConnectBTNClick();
             GameRun.UI._Option._On_CloseOptionPanelUICom();
@@ -105,7 +105,7 @@ public class MultiplayerTests
     {
         using (GameRun l_run = new GameRun())
         {
-            Menu(l_run);
+            l_run.Menu();
             int l_gold = GameRun.Data.PPlayerInfoData.Gold;
             GameRun.UI.BottomPanelUICom._On_MultiBTN();
             l_run.Until(() => GameRun.UI._PlayingUI.gameObject.activeSelf, 16);
@@ -139,13 +139,5 @@ public class MultiplayerTests
             Assert.True(GameRun.UI.MultiPanelUICom.gameObject.activeSelf);
             Assert.Equal("Searching", GameRun.UI.MultiPanelUICom.OtherInfoPanelUICom.PlayerNameLabel.text);
         }
-    }
-
-    /// <summary>The main menu after the start, the daily gift taken.</summary>
-    static void Menu(GameRun p_run)
-    {
-        p_run.Seconds(2);
-        GameRun.UI.DailyGiftPanelUICom._On_OKBTNClickEvent();
-        p_run.Seconds(1);
     }
 }

@@ -14,7 +14,7 @@ public class OptionsTests
     public void SoundTogglesAreSavedAcrossARestartAndFollowedFromThePause()
     {
         string l_folder;
-        using (GameRun l_run = Menu(null))
+        using (GameRun l_run = new GameRun().Menu())
         {
             l_folder = l_run.Folder;
             GameRun.UI.BottomPanelUICom._On_OptionBTN();
@@ -23,7 +23,7 @@ public class OptionsTests
             Assert.True(NewSoundManager.share.MemAudioSource.mute);
             Assert.False(NewSoundManager.share.IsSFXOn);
         }
-        using (GameRun l_run = Menu(l_folder))
+        using (GameRun l_run = new GameRun(l_folder).Menu())
         {
             Assert.EndsWith("\"Music\":false,\"EffectSound\":false}", PlayerPrefs.GetString("OptionD"));
             Assert.False(NewSoundManager.share.IsBGMusicOn);
@@ -53,7 +53,7 @@ public class OptionsTests
     [Fact]
     public void TheLanguageListRelabelsThePanelsAndTheMissionText()
     {
-        using (GameRun l_run = Menu(null))
+        using (GameRun l_run = new GameRun().Menu())
         {
             OptionPanelUI_Com l_option = GameRun.UI._Option;
             GameRun.UI.BottomPanelUICom._On_OptionBTN();
@@ -90,7 +90,7 @@ public class OptionsTests
     [Fact]
     public void ALanguageWithoutATableShowsEnglishUnderItsOwnCode()
     {
-        using (GameRun l_run = Menu(null))
+        using (GameRun l_run = new GameRun().Menu())
         {
             GameRun.UI.BottomPanelUICom._On_OptionBTN();
             Language(l_run, E_ContryType.Korea);
@@ -108,7 +108,7 @@ public class OptionsTests
     [Fact]
     public void TheServerGivesASupportIdAndAnswersGiftCodes()
     {
-        using (GameRun l_run = Menu(null))
+        using (GameRun l_run = new GameRun().Menu())
         {
             OptionPanelUI_Com l_option = GameRun.UI._Option;
             GameRun.UI.BottomPanelUICom._On_OptionBTN();
@@ -141,7 +141,7 @@ public class OptionsTests
     public void ResetAfterItsBoxWritesTheDefaults()
     {
         string l_folder;
-        using (GameRun l_run = Menu(null))
+        using (GameRun l_run = new GameRun().Menu())
         {
             l_folder = l_run.Folder;
             string l_name = GameRun.Data.PPlayerInfoData.PlayerName;
@@ -162,19 +162,6 @@ public class OptionsTests
             Assert.Equal(500, GameRun.Data.PPlayerInfoData.Gold);
             Assert.True(GameRun.UI.DailyGiftPanelUICom.gameObject.activeSelf);
         }
-    }
-
-    /// <summary>A run on the main menu with the day's gift taken (1500 gold).</summary>
-    static GameRun Menu(string p_folder)
-    {
-        GameRun l_run = new GameRun(p_folder);
-        l_run.Seconds(2);
-        if (GameRun.UI.DailyGiftPanelUICom.gameObject.activeSelf)
-        {
-            GameRun.UI.DailyGiftPanelUICom._On_OKBTNClickEvent();
-        }
-        l_run.Seconds(1);
-        return l_run;
     }
 
     /// <summary>What a stage button does (csLevel1Panel.clickButton, without its fee), up to the mission's begin panel.</summary>
