@@ -41,9 +41,7 @@ public class BootTests
     {
         using (GameRun l_run = new GameRun())
         {
-            l_run.Seconds(2);
-            GameRun.UI.DailyGiftPanelUICom._On_OKBTNClickEvent();
-            l_run.Seconds(1);
+            l_run.Menu();
             EngineHost.PressKey(KeyCode.Escape);
             l_run.Seconds(0.2f);
             Assert.True(GameRun.UI.QuitPanelUICom.gameObject.activeSelf);

@@ -157,8 +157,7 @@ public class DevToolsTests
     // the room 1.2 s later), then the begin panel's own start and the countdown.
     static void StartStage(GameRun p_run, int p_stage)
     {
-        p_run.Seconds(2);
-        GameRun.UI.DailyGiftPanelUICom._On_OKBTNClickEvent();
+        p_run.Menu();
         csStatic l_cs = csStatic.instance;
         l_cs.mis.curMission = l_cs.mis.getMission1(p_stage, ref l_cs.mis.CurrentMissionPay, ref l_cs.mis.CurrentMissionSkillPay);
         l_cs.SetCurrentMissionSetting(p_stage);

@@ -14,9 +14,7 @@ public class ShopTests
     {
         using (GameRun l_run = new GameRun())
         {
-            l_run.Seconds(2);
-            GameRun.UI.DailyGiftPanelUICom._On_OKBTNClickEvent();
-            l_run.Seconds(1);
+            l_run.Menu();
             TapOn("Ball");
             l_run.Seconds(2);
             Assert.Equal(eCam.Ball, csStatic.instance.curRoomCamera);
@@ -59,9 +57,7 @@ public class ShopTests
         using (GameRun l_run = new GameRun())
         {
             l_folder = l_run.Folder;
-            l_run.Seconds(2);
-            GameRun.UI.DailyGiftPanelUICom._On_OKBTNClickEvent();
-            l_run.Seconds(1);
+            l_run.Menu();
             // Gold the player has earned elsewhere: 12000, the kicker's 3000 and the ball's 9000.
             GameRun.Data.AddNSubGold(10500, true);
             TapOn("Player");

@@ -117,8 +117,7 @@ public class SkillTests
     {
         using (GameRun l_run = new GameRun())
         {
-            l_run.Seconds(2);
-            GameRun.UI.DailyGiftPanelUICom._On_OKBTNClickEvent();
+            l_run.Menu();
             PlayerPrefs.SetInt("Sk_Score2X", 1);
             GameRun.UI.BottomPanelUICom._On_OptionBTN();
             GameRun.UI._Option._On_SaveBTNClick();

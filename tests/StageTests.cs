@@ -200,8 +200,7 @@ public class StageTests
     {
         using (GameRun l_run = new GameRun())
         {
-            l_run.Seconds(2);
-            GameRun.UI.DailyGiftPanelUICom._On_OKBTNClickEvent();
+            l_run.Menu();
             StageButton(0).GetComponent<Button>().onClick.Invoke();
             l_run.Until(() => GameRun.UI._MissionBegin.gameObject.activeSelf);
             GameRun.UI._MissionBegin._On_HomeBackClick();
