@@ -190,6 +190,8 @@ public static class GameStart
         l_playing.FireBallBTNBacgGround = Objects(l_playing.FireBallBTN.gameObject, "FireBallBTNBacgGround", 2);
         l_playing.Score2XBTNBacgGround = Objects(l_playing.Score2XBTN.gameObject, "Score2XBTNBacgGround", 2);
         l_playing.BigBallBTNBacgGround = Objects(l_playing.BigBallBTN.gameObject, "BigBallBTNBacgGround", 2);
+        // The skills: the big-ball button calls its skill's handler.
+        l_playing.BigBallBTN.onClick.AddListener(l_playing._On_PowerSkillClick);
         // The skills: the skill banner's image and its six sprite slots, the buy panel's three skill pictures
         // (slots without art: nothing is drawn), the ball at its normal size and its skill looks (0 fire, 1 double score).
         l_playing.FireShootPanelCom.BGImage.Add(Child<Image>(l_playing.FireShootPanelCom.gameObject, "BGImage"));

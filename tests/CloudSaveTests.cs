@@ -60,8 +60,8 @@ public class CloudSaveTests
     }
 
     /// <summary>
-    /// The last stage page is saved and loaded when it is only partly filled. The shipped table's 18 missions fill
-    /// exactly two pages of 9, so the table is loaded with a 19th mission (its last row again as ID 18): three pages.
+    /// The last stage page is saved and loaded when it is only partly filled: the table's 42 missions fill four pages
+    /// of 9 and six stages of a fifth.
     /// </summary>
     [Fact]
     public void APartlyFilledLastStagePageComesBackToo()
@@ -69,16 +69,13 @@ public class CloudSaveTests
         using (GameRun l_run = new GameRun())
         {
             l_run.Menu();
-            string l_csv = Resources.Load<TextAsset>("MissionTable").text;
-            string l_last = l_csv.TrimEnd('\n').Split('\n').Last();
-            csStatic.instance.mis.misTable.Load(l_csv + "18" + l_last.Substring(l_last.IndexOf(',')) + "\n");
-            Assert.Equal(3, csStatic.instance.maxPg);
-            ClearStage(18);
-            string l_page = PlayerPrefs.GetString("stage_2");
+            Assert.Equal(5, csStatic.instance.maxPg);
+            ClearStage(40);
+            string l_page = PlayerPrefs.GetString("stage_4");
             SaveAndReset(l_run);
-            Assert.False(PlayerPrefs.HasKey("stage_2"));
+            Assert.False(PlayerPrefs.HasKey("stage_4"));
             Load(l_run);
-            Assert.Equal(l_page, PlayerPrefs.GetString("stage_2"));
+            Assert.Equal(l_page, PlayerPrefs.GetString("stage_4"));
         }
     }
 

@@ -111,7 +111,7 @@ public class DevToolsTests
             l_tool.Editror_csvMission = Resources.Load<TextAsset>("MissionTable");
             l_tool.LinkUIControl = GameRun.UI;
             l_tool.Editor_MisstableDataLoad();
-            Assert.Equal(18, l_tool.MissionCommentStrList.Count);
+            Assert.Equal(42, l_tool.MissionCommentStrList.Count);
             int l_pay = 0;
             int l_skillPay = 0;
             int[] l_row = l_tool.Editor_GetMission(15, ref l_pay, ref l_skillPay);

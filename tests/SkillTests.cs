@@ -10,6 +10,9 @@ public class SkillTests
         GameRun.UI._ScrollPage.UpdateScrollRowItem();
     }
 
+    // A swipe end under the bar at the goal's middle.
+    static readonly Vector2 Top = new Vector2(360f, 1060f);
+
     static int Score()
     {
         return int.Parse(GameRun.UI._PlayingUI.ScoreLabel.text);
@@ -79,9 +82,9 @@ public class SkillTests
     }
 
     /// <summary>
-    /// The big ball (stage 8's wall and keeper stop a shot at the centre) grows the ball, takes one, and its
-    /// shot goes through both into the goal, scored with the selected Questra's x3; then the ball is put back,
-    /// and the next shot there is stopped.
+    /// Stage 42 (index 41, a wall-top mission with no score goal) shows the big-ball button. Pressed, it grows the
+    /// ball and takes one; its shot goes through the wall and the keeper under the bar, scored with the selected
+    /// Questra's x3; then the ball is put back, and the next shot there is stopped.
     /// </summary>
     [Fact]
     public void TheBigBallPassesTheWallAndKeeperWithTheSelectedBallsStats()
@@ -89,22 +92,28 @@ public class SkillTests
         using (GameRun l_run = new GameRun())
         {
             l_run.Seconds(2);
-            OpenStage(7);
+            OpenStage(41);
+            // The player scrolls the stage list down to stage 42's row, four stages a row.
+            ScrollPagePanelUI_Com l_list = GameRun.UI._ScrollPage;
+            l_list.ChildInfiniteScroll.SetDirectPos(41 / 4, l_list.ChildRowItemCom.RotItemComSize);
             GameRun.Data.AddBallData(E_BallItemType.Questra);
             GameRun.Data.SetSelectBall(E_BallItemType.Questra);
-            l_run.StartStage(7);
+            l_run.StartStage(41);
             PlayingPanel_Com l_hud = GameRun.UI._PlayingUI;
-            l_hud._On_PowerSkillClick();
+            Assert.True(l_hud.BigBallBTN.gameObject.activeInHierarchy && l_hud.BigBallBTN.interactable);
+            Assert.False(l_hud.Score2XBTN.gameObject.activeInHierarchy);
+            l_hud.BigBallBTN.onClick.Invoke();
             Assert.Equal(2, PlayerPrefs.GetInt("Sk_BigBall"));
             l_run.Seconds(1);
             Assert.Equal(0.065f, ShootAI.shareAI.transform.localScale.x, 3);
             Assert.True(Wall.share.IsWall);
-            l_run.Shoot(GameRun.Centre);
+            l_run.Shoot(Top);
             Assert.Equal("1/3", l_hud.CompareLabel.text);
-            Assert.Equal(30, Score());
+            Assert.Equal(180, Score());
             Assert.Equal(0.043f, ShootAI.shareAI.transform.localScale.x, 3);
-            l_run.Shoot(GameRun.Centre);
+            l_run.Shoot(Top);
             Assert.Equal("1/3", l_hud.CompareLabel.text);
+            Assert.Equal(180, Score());
         }
     }
 
