@@ -1,8 +1,6 @@
 // Stand-in for the Android Native billing plugin (AndroidInAppPurchaseManager, BillingResult,
 // GooglePurchaseTemplate, GoogleProductTemplate, AMN_InAppType): no store. It connects and lists
-// the added products, but answers unpaid: a purchase fails as a store's cancel does (response 1).
-// Only TestApproveNextPurchase, which a test calls and nothing in src/, play/ or any setting
-// does, lets the next purchase succeed.
+// the added products, but always answers unpaid: a purchase fails as a store's cancel does (response 1).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -64,21 +62,11 @@ public class AndroidInAppPurchaseManager
     public static event Action<BillingResult> ActionRetrieveProducsFinished = delegate { };
 
     static readonly AndroidInAppPurchaseManager m_Client = new AndroidInAppPurchaseManager();
-    static bool m_ApproveNext;
-    static int m_OrderCount;
 
     public readonly AndroidInventory Inventory = new AndroidInventory();
     readonly List<string> m_SKUs = new List<string>();
 
     public static AndroidInAppPurchaseManager Client { get { return m_Client; } }
-
-    /// <summary>
-    /// Test-only: the next Purchase succeeds. Nothing in src/, play/ or any setting calls this.
-    /// </summary>
-    public static void TestApproveNextPurchase()
-    {
-        m_ApproveNext = true;
-    }
 
     public void AddProduct(string p_sku)
     {
@@ -102,23 +90,8 @@ public class AndroidInAppPurchaseManager
 
     public void Purchase(string p_sku)
     {
-        if (!m_ApproveNext)
-        {
-            Debug.LogFormat("Billing: purchase of {0} canceled", p_sku);
-            ActionProductPurchased(new BillingResult(1, "User canceled"));
-            return;
-        }
-        m_ApproveNext = false;
-        GooglePurchaseTemplate l_purchase = new GooglePurchaseTemplate
-        {
-            SKU = p_sku,
-            OrderId = "TEST-ORDER-" + (++m_OrderCount),
-            State = GooglePurchaseState.PURCHASED,
-            Time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
-        };
-        Inventory.m_Purchases[p_sku] = l_purchase;
-        Debug.LogFormat("Billing: purchase of {0} approved by a test", p_sku);
-        ActionProductPurchased(new BillingResult(0, "Purchase successful", l_purchase));
+        Debug.LogFormat("Billing: purchase of {0} canceled", p_sku);
+        ActionProductPurchased(new BillingResult(1, "User canceled"));
     }
 
     public void Consume(string p_sku)

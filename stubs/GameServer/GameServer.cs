@@ -1,7 +1,7 @@
 // Stand-in for the game's own server (what SolteRoManager asks by WWW): a small HTTP server on
 // 127.0.0.1 at a free port, run by the start and the tests, which point SolteRoManager's
 // m_SolteRoCongigURL at ConfigURL and m_SolteRoURL at UserURL. It answers:
-//   GET /config        the "config" object of config.json beside this file ({base} = BaseURL);
+//   GET /config        the "config" object of config.json beside this file ({base} = its base address);
 //   GET /cs?q=<Base64 of {"gid","csid"}>   Base64 of {"result":...}: an unknown game 999, an empty
 //       csid a new ID (100, "csid"), a gift code of config.json its gold once (200, "items"),
 //       an ID it gave out with nothing waiting 400, anything else 404;
@@ -26,8 +26,6 @@ public static class GameServer
     static string m_BaseURL;
     static string m_Config;
     static byte[] m_Banner;
-
-    public static string BaseURL { get { return m_BaseURL; } }
 
     /// <summary>For SolteRoManager.m_SolteRoCongigURL.</summary>
     public static string ConfigURL { get { return m_BaseURL + "config"; } }

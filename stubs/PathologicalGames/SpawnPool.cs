@@ -9,11 +9,6 @@ namespace PathologicalGames
         readonly Dictionary<Transform, Transform> m_PrefabOf = new Dictionary<Transform, Transform>();   // instance -> prefab
         readonly List<Transform> m_Despawned = new List<Transform>();
 
-        public Transform Spawn(Transform p_prefab)
-        {
-            return Spawn(p_prefab, (Transform)null);
-        }
-
         /// <summary>An inactive copy of the prefab if there is one, else a new copy; active, under p_parent, placed as the prefab is locally.</summary>
         public Transform Spawn(Transform p_prefab, Transform p_parent)
         {
@@ -33,19 +28,6 @@ namespace PathologicalGames
             inst.localRotation = p_prefab.localRotation;
             inst.localScale = p_prefab.localScale;
             inst.gameObject.SetActive(true);
-            return inst;
-        }
-
-        public Transform Spawn(Transform p_prefab, Vector3 p_pos, Quaternion p_rot)
-        {
-            return Spawn(p_prefab, p_pos, p_rot, null);
-        }
-
-        public Transform Spawn(Transform p_prefab, Vector3 p_pos, Quaternion p_rot, Transform p_parent)
-        {
-            Transform inst = Spawn(p_prefab, p_parent);
-            inst.position = p_pos;
-            inst.rotation = p_rot;
             return inst;
         }
 

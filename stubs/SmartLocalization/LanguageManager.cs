@@ -14,7 +14,6 @@ namespace SmartLocalization
     public class SmartCultureInfo
     {
         public string languageCode;
-        public string englishName;
         public string nativeName;
     }
 

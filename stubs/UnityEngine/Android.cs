@@ -6,11 +6,6 @@ namespace UnityEngine
 {
     public class AndroidJavaObject : IDisposable
     {
-        public AndroidJavaObject(string p_className, params object[] p_args)
-        {
-            throw NoJava(p_className);
-        }
-
         internal AndroidJavaObject() { }
 
         protected static Exception NoJava(string p_name) => new Exception("JNI: no Java VM off an Android device (" + p_name + ")");

@@ -14,7 +14,6 @@ namespace UnityEngine
 
         public int fullPathHash => Animator.StringToHash("Base Layer." + m_Name);
         public float normalizedTime { get; internal set; }
-        public float length => 1;
 
         public bool IsName(string p_name) => p_name == m_Name || p_name == "Base Layer." + m_Name;
     }
@@ -60,17 +59,11 @@ namespace UnityEngine
             m_Since = Time.time;
         }
 
-        public void CrossFade(string p_state, float p_duration, int p_layer = -1, float p_normalizedTime = float.NegativeInfinity) => Play(p_state, p_layer, p_normalizedTime);
-
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int p_layer) => new AnimatorStateInfo { m_Name = m_State, normalizedTime = NormalizedTime };
 
         // Triggers stay set: there is no state machine to consume them.
         public void SetTrigger(int p_id) => m_Params[p_id] = true;
         public void SetTrigger(string p_name) => SetTrigger(StringToHash(p_name));
-        public void ResetTrigger(string p_name) => m_Params.Remove(StringToHash(p_name));
-        public void SetBool(string p_name, bool p_value) => m_Params[StringToHash(p_name)] = p_value;
-        public bool GetBool(string p_name) => m_Params.TryGetValue(StringToHash(p_name), out object l_v) && l_v is bool l_b && l_b;
-        public void SetInteger(string p_name, int p_value) => m_Params[StringToHash(p_name)] = p_value;
         public void SetFloat(string p_name, float p_value) => m_Params[StringToHash(p_name)] = p_value;
         public void SetFloat(string p_name, float p_value, float p_dampTime, float p_deltaTime) => SetFloat(p_name, p_value);
     }
@@ -112,18 +105,12 @@ namespace UnityEngine
             m_Playing.time = 0;
             return true;
         }
-
-        public void Stop() => m_Playing = null;
-        public bool isPlaying => m_Playing != null && m_Playing.time < m_Playing.length;
-        public bool IsPlaying(string p_name) => isPlaying && m_Playing.name == p_name;
     }
 
     [Serializable]
     public struct Keyframe
     {
         [SerializeField] float m_Time, m_Value, m_InTangent, m_OutTangent;
-
-        public Keyframe(float p_time, float p_value) : this(p_time, p_value, 0, 0) { }
 
         public Keyframe(float p_time, float p_value, float p_inTangent, float p_outTangent)
         {
@@ -139,7 +126,7 @@ namespace UnityEngine
         public float outTangent { get => m_OutTangent; set => m_OutTangent = value; }
     }
 
-    // Keys sorted by time; Evaluate is Hermite between keys and clamps outside them.
+    // Keys sorted by time.
     [Serializable]
     public class AnimationCurve
     {
@@ -151,31 +138,7 @@ namespace UnityEngine
             Array.Sort(m_Keys, (a, b) => a.time.CompareTo(b.time));
         }
 
-        public Keyframe[] keys { get => (Keyframe[])m_Keys.Clone(); set => m_Keys = new AnimationCurve(value).m_Keys; }
         public int length => m_Keys.Length;
         public Keyframe this[int p_index] => m_Keys[p_index];
-
-        public int AddKey(float p_time, float p_value)
-        {
-            List<Keyframe> l_keys = new List<Keyframe>(m_Keys) { new Keyframe(p_time, p_value) };
-            keys = l_keys.ToArray();
-            return Array.FindIndex(m_Keys, k => k.time == p_time);
-        }
-
-        public float Evaluate(float p_time)
-        {
-            if (m_Keys.Length == 0) return 0;
-            if (p_time <= m_Keys[0].time) return m_Keys[0].value;
-            Keyframe l_last = m_Keys[m_Keys.Length - 1];
-            if (p_time >= l_last.time) return l_last.value;
-            int l_i = 1;
-            while (m_Keys[l_i].time < p_time) l_i++;
-            Keyframe l_a = m_Keys[l_i - 1], l_b = m_Keys[l_i];
-            float l_dt = l_b.time - l_a.time;
-            if (l_dt <= 0) return l_b.value;
-            float l_t = (p_time - l_a.time) / l_dt, l_t2 = l_t * l_t, l_t3 = l_t2 * l_t;
-            return (2 * l_t3 - 3 * l_t2 + 1) * l_a.value + (l_t3 - 2 * l_t2 + l_t) * l_dt * l_a.outTangent
-                + (-2 * l_t3 + 3 * l_t2) * l_b.value + (l_t3 - l_t2) * l_dt * l_b.inTangent;
-        }
     }
 }

@@ -1,18 +1,8 @@
-// Stand-in for UnityEngine.Assertions: a failed assertion throws AssertionException.
-using System;
-
+// Stand-in for UnityEngine.Assertions: only the namespace, which src/csStateByMsg.cs names in a `using`;
+// an empty namespace would not be seen from another assembly, so one empty type holds it.
 namespace UnityEngine.Assertions
 {
-    public class AssertionException : Exception
-    {
-        public AssertionException(string p_message) : base(p_message) { }
-    }
-
     public static class Assert
     {
-        public static void IsTrue(bool p_condition, string p_message = null)
-        {
-            if (!p_condition) throw new AssertionException(p_message ?? "Value was False");
-        }
     }
 }

@@ -38,7 +38,6 @@ namespace UnityEngine
 
         public void SetPixel(int x, int y, Color p_color) { if (x >= 0 && y >= 0 && x < width && y < height) m_Pixels[y * width + x] = p_color; }
         public void Apply() { }
-        public void Apply(bool p_updateMipmaps, bool p_makeNoLongerReadable = false) { }
 
         // Nothing is drawn, so the screen holds no pixels to read: the texture keeps its own.
         public void ReadPixels(Rect p_source, int p_destX, int p_destY, bool p_recalculateMipMaps = true) { }
@@ -195,7 +194,6 @@ namespace UnityEngine
         public Texture GetTexture(string p_name) => Get<Texture>(p_name, null);
         public void SetColor(string p_name, Color p_value) => m_Props[p_name] = p_value;
         public Color GetColor(string p_name) => Get(p_name, Color.white);
-        public void SetFloat(string p_name, float p_value) => m_Props[p_name] = p_value;
         public void SetTextureOffset(string p_name, Vector2 p_value) => m_Props[p_name + "#offset"] = p_value;
         public Vector2 GetTextureOffset(string p_name) => Get(p_name + "#offset", Vector2.zero);
         public void SetTextureScale(string p_name, Vector2 p_value) => m_Props[p_name + "#scale"] = p_value;
@@ -216,7 +214,6 @@ namespace UnityEngine
         }
 
         public static Font CreateDynamicFontFromOSFont(string p_name, int p_size) => new Font(p_name);
-        public static Font CreateDynamicFontFromOSFont(string[] p_names, int p_size) => new Font(p_names.Length > 0 ? p_names[0] : "");
 
         // The machine's font files (names without extension) in the usual font folders.
         public static string[] GetOSInstalledFontNames() =>
@@ -234,7 +231,6 @@ namespace UnityEngine
     {
         internal byte[] m_Bytes = new byte[0];
 
-        public byte[] bytes => m_Bytes;
         public string text => Encoding.UTF8.GetString(m_Bytes).TrimStart('\uFEFF');
         public override string ToString() => text;
     }

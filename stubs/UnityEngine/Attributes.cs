@@ -6,7 +6,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
     public abstract class PropertyAttribute : Attribute
     {
-        public int order { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -39,7 +38,6 @@ namespace UnityEngine
     public sealed class ContextMenu : Attribute
     {
         public ContextMenu(string p_itemName) { }
-        public ContextMenu(string p_itemName, bool p_isValidateFunction) { }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -54,7 +52,5 @@ namespace UnityEngine
     {
         internal readonly Type m_Type0, m_Type1, m_Type2;
         public RequireComponent(Type p_t0) { m_Type0 = p_t0; }
-        public RequireComponent(Type p_t0, Type p_t1) { m_Type0 = p_t0; m_Type1 = p_t1; }
-        public RequireComponent(Type p_t0, Type p_t1, Type p_t2) { m_Type0 = p_t0; m_Type1 = p_t1; m_Type2 = p_t2; }
     }
 }

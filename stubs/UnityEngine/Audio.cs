@@ -16,7 +16,6 @@ namespace UnityEngine
 
         public AudioClip clip { get => m_Clip; set => m_Clip = value; }
         public float volume { get => m_Volume; set => m_Volume = Mathf.Clamp01(value); }
-        public float pitch { get => m_Pitch; set => m_Pitch = value; }
         public bool mute { get => m_Mute; set => m_Mute = value; }
         public bool loop { get => m_Loop; set => m_Loop = value; }
         public float spatialBlend { get => m_SpatialBlend; set => m_SpatialBlend = Mathf.Clamp01(value); }
@@ -31,10 +30,5 @@ namespace UnityEngine
         }
 
         public void Stop() => m_Playing = m_Paused = false;
-        public void Pause() => m_Paused = true;
-        public void UnPause() => m_Paused = false;
-
-        // A one-shot plays beside the clip and changes no state.
-        public void PlayOneShot(AudioClip p_clip, float p_volumeScale = 1) { }
     }
 }

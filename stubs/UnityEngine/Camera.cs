@@ -16,12 +16,9 @@ namespace UnityEngine
         [SerializeField] float m_Aspect = -1;
 
         public float fieldOfView { get => m_FieldOfView; set => m_FieldOfView = value; }
-        public bool orthographic { get => m_Orthographic; set => m_Orthographic = value; }
         public float orthographicSize { get => m_OrthographicSize; set => m_OrthographicSize = value; }
         public float nearClipPlane { get => m_NearClipPlane; set => m_NearClipPlane = value; }
         public float farClipPlane { get => m_FarClipPlane; set => m_FarClipPlane = value; }
-        public float depth { get => m_Depth; set => m_Depth = value; }
-        public Rect rect { get => m_Rect; set => m_Rect = value; }
         public int pixelWidth => Mathf.RoundToInt(m_Rect.width * Screen.width);
         public int pixelHeight => Mathf.RoundToInt(m_Rect.height * Screen.height);
 

@@ -12,8 +12,6 @@ namespace UnityEngine
         internal bool m_Live;      // OnEnable called and OnDisable not yet
         internal bool m_Started;
 
-        public bool useGUILayout { get; set; } = true;
-
         public Coroutine StartCoroutine(IEnumerator p_routine) => StartCoroutine(p_routine, null);
 
         public Coroutine StartCoroutine(string p_method, object p_value = null)
@@ -64,10 +62,7 @@ namespace UnityEngine
             EngineHost.s_Invokes.Add(new EngineHost.Invocation { m_Owner = this, m_Method = p_method, m_Due = Time.time + p_time, m_Rate = p_repeatRate });
         }
 
-        public void CancelInvoke() => EngineHost.s_Invokes.RemoveAll(i => i.m_Owner == this);
         public void CancelInvoke(string p_method) => EngineHost.s_Invokes.RemoveAll(i => i.m_Owner == this && i.m_Method == p_method);
-        public bool IsInvoking() => EngineHost.s_Invokes.Exists(i => i.m_Owner == this);
-        public bool IsInvoking(string p_method) => EngineHost.s_Invokes.Exists(i => i.m_Owner == this && i.m_Method == p_method);
 
         public static void print(object p_message) => Debug.Log(p_message);
     }
@@ -93,27 +88,6 @@ namespace UnityEngine
         public object Current => null;
         public bool MoveNext() => keepWaiting;
         public void Reset() { }
-    }
-
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        readonly float m_End;
-        public WaitForSecondsRealtime(float p_time) { m_End = Time.realtimeSinceStartup + p_time; }
-        public override bool keepWaiting => Time.realtimeSinceStartup < m_End;
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitUntil(Func<bool> p_predicate) { m_Predicate = p_predicate; }
-        public override bool keepWaiting => !m_Predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitWhile(Func<bool> p_predicate) { m_Predicate = p_predicate; }
-        public override bool keepWaiting => m_Predicate();
     }
 
     // A running coroutine: a stack of nested enumerators and what the top one waits for.

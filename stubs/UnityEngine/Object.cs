@@ -40,15 +40,9 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object p_obj) { }
 
         public static Object Instantiate(Object p_original) => Cloner.Instantiate(p_original, null, false, null, null);
-        public static Object Instantiate(Object p_original, Transform p_parent) => Cloner.Instantiate(p_original, p_parent, false, null, null);
-        public static Object Instantiate(Object p_original, Transform p_parent, bool p_worldStays) => Cloner.Instantiate(p_original, p_parent, p_worldStays, null, null);
         public static Object Instantiate(Object p_original, Vector3 p_pos, Quaternion p_rot) => Cloner.Instantiate(p_original, null, true, p_pos, p_rot);
-        public static Object Instantiate(Object p_original, Vector3 p_pos, Quaternion p_rot, Transform p_parent) => Cloner.Instantiate(p_original, p_parent, true, p_pos, p_rot);
         public static T Instantiate<T>(T p_original) where T : Object => (T)Instantiate((Object)p_original);
-        public static T Instantiate<T>(T p_original, Transform p_parent) where T : Object => (T)Instantiate((Object)p_original, p_parent);
-        public static T Instantiate<T>(T p_original, Transform p_parent, bool p_worldStays) where T : Object => (T)Instantiate((Object)p_original, p_parent, p_worldStays);
         public static T Instantiate<T>(T p_original, Vector3 p_pos, Quaternion p_rot) where T : Object => (T)Instantiate((Object)p_original, p_pos, p_rot);
-        public static T Instantiate<T>(T p_original, Vector3 p_pos, Quaternion p_rot, Transform p_parent) where T : Object => (T)Instantiate((Object)p_original, p_pos, p_rot, p_parent);
 
         // Live components of the type on active objects, in creation order.
         static IEnumerable<Object> FindAll(Type p_type) =>

@@ -6,10 +6,6 @@ namespace UnityEngine
 {
     public class Collider : Behaviour
     {
-        [SerializeField] bool m_IsTrigger;
-
-        public bool isTrigger { get => m_IsTrigger; set => m_IsTrigger = value; }
-
         // Distance along the (unit) ray to where it enters the collider, with the surface normal; none from inside.
         internal virtual bool Raycast(Ray p_ray, out float p_distance, out Vector3 p_normal)
         {
@@ -24,7 +20,6 @@ namespace UnityEngine
         [SerializeField] Vector3 m_Center;
         [SerializeField] Vector3 m_Size = Vector3.one;
 
-        public Vector3 center { get => m_Center; set => m_Center = value; }
         public Vector3 size { get => m_Size; set => m_Size = value; }
 
         // A slab test in the box's frame (its transform's rotation, size scaled by lossyScale).
@@ -65,7 +60,6 @@ namespace UnityEngine
         [SerializeField] Vector3 m_Center;
         [SerializeField] float m_Radius = 0.5f;
 
-        public Vector3 center { get => m_Center; set => m_Center = value; }
         public float radius { get => m_Radius; set => m_Radius = value; }
 
         // The radius is scaled by the largest axis of lossyScale, as Unity does.
@@ -94,8 +88,6 @@ namespace UnityEngine
         public Collision(GameObject p_other) { gameObject = p_other; }
 
         public GameObject gameObject { get; }
-        public Transform transform => gameObject != null ? gameObject.transform : null;
-        public Collider collider => gameObject != null ? gameObject.GetComponent<Collider>() : null;
     }
 
     public struct RaycastHit

@@ -47,10 +47,8 @@ namespace UnityEngine
         }
 
         public static void SetInt(string p_key, int p_value) { Remove(p_key); Data.Ints[p_key] = p_value; }
-        public static void SetFloat(string p_key, float p_value) { Remove(p_key); Data.Floats[p_key] = p_value; }
         public static void SetString(string p_key, string p_value) { Remove(p_key); Data.Strings[p_key] = p_value ?? ""; }
         public static int GetInt(string p_key, int p_default = 0) => Data.Ints.TryGetValue(p_key, out int l_v) ? l_v : p_default;
-        public static float GetFloat(string p_key, float p_default = 0) => Data.Floats.TryGetValue(p_key, out float l_v) ? l_v : p_default;
         public static string GetString(string p_key, string p_default = "") => Data.Strings.TryGetValue(p_key, out string l_v) ? l_v : p_default;
         public static bool HasKey(string p_key) => Data.Ints.ContainsKey(p_key) || Data.Floats.ContainsKey(p_key) || Data.Strings.ContainsKey(p_key);
         public static void DeleteKey(string p_key) => Remove(p_key);

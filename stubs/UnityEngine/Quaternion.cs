@@ -96,35 +96,12 @@ namespace UnityEngine
             return new Quaternion((l_f.x + l_r.z) / l_s2, (l_f.y + l_u.z) / l_s2, 0.25f * l_s2, (l_r.y - l_u.x) / l_s2);
         }
 
-        public static Quaternion FromToRotation(Vector3 p_from, Vector3 p_to)
-        {
-            Vector3 l_axis = Vector3.Cross(p_from, p_to);
-            float l_ang = Vector3.Angle(p_from, p_to);
-            if (l_axis.sqrMagnitude < 1e-12f)
-            {
-                l_axis = Math.Abs(p_from.x) < 0.9f ? Vector3.Cross(p_from, Vector3.right) : Vector3.Cross(p_from, Vector3.up);
-            }
-            return AngleAxis(l_ang, l_axis);
-        }
-
         public static Quaternion Lerp(Quaternion a, Quaternion b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
         public static Quaternion LerpUnclamped(Quaternion a, Quaternion b, float t)
         {
             if (Dot(a, b) < 0) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
             Quaternion l_q = new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t);
             return l_q.Normalized();
-        }
-
-        public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            float l_d = Dot(a, b);
-            if (l_d < 0) { b = new Quaternion(-b.x, -b.y, -b.z, -b.w); l_d = -l_d; }
-            if (l_d > 0.9995f) return LerpUnclamped(a, b, t);
-            double l_th = Math.Acos(l_d);
-            float l_sa = (float)(Math.Sin((1 - t) * l_th) / Math.Sin(l_th));
-            float l_sb = (float)(Math.Sin(t * l_th) / Math.Sin(l_th));
-            return new Quaternion(a.x * l_sa + b.x * l_sb, a.y * l_sa + b.y * l_sb, a.z * l_sa + b.z * l_sb, a.w * l_sa + b.w * l_sb);
         }
 
         Quaternion Normalized() { float l_m = (float)Math.Sqrt(Dot(this, this)); return l_m < 1e-12f ? identity : new Quaternion(x / l_m, y / l_m, z / l_m, w / l_m); }
@@ -141,9 +118,6 @@ namespace UnityEngine
             Vector3 l_t = 2 * Vector3.Cross(l_u, v);
             return v + q.w * l_t + Vector3.Cross(l_u, l_t);
         }
-
-        public static bool operator ==(Quaternion a, Quaternion b) => Dot(a, b) > 0.999999f;
-        public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
 
         public bool Equals(Quaternion o) => x == o.x && y == o.y && z == o.z && w == o.w;
         public override bool Equals(object o) => o is Quaternion q && Equals(q);

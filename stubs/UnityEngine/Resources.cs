@@ -104,7 +104,6 @@ namespace UnityEngine
             return (Object[])l_typed;
         }
 
-        public static Object[] LoadAll(string p_path) => LoadAll(p_path, typeof(Object));
         public static T[] LoadAll<T>(string p_path) where T : Object => (T[])LoadAll(p_path, typeof(T));
 
         // The engine's built-in assets: a font named after the file.
@@ -117,7 +116,5 @@ namespace UnityEngine
             }
             return l_o;
         }
-
-        public static T GetBuiltinResource<T>(string p_path) where T : Object => (T)GetBuiltinResource(typeof(T), p_path);
     }
 }

@@ -45,14 +45,6 @@ namespace UnityEngine
 
         static float Div(float a, float b) => b == 0 ? a : a / b;
 
-        public void DetachChildren()
-        {
-            foreach (Transform l_c in m_Children.ToArray())
-            {
-                l_c.SetParent(null, true);
-            }
-        }
-
         // A child by name, or a path "a/b" of names below this transform.
         public Transform Find(string p_path)
         {
@@ -106,8 +98,6 @@ namespace UnityEngine
         public Vector3 TransformDirection(Vector3 p_d) => rotation * p_d;
         public Vector3 TransformDirection(float x, float y, float z) => TransformDirection(new Vector3(x, y, z));
 
-        public void LookAt(Transform p_target) => LookAt(p_target.position, Vector3.up);
-        public void LookAt(Transform p_target, Vector3 p_up) => LookAt(p_target.position, p_up);
         public void LookAt(Vector3 p_point) => LookAt(p_point, Vector3.up);
         public void LookAt(Vector3 p_point, Vector3 p_up)
         {

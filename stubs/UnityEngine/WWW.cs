@@ -57,7 +57,6 @@ namespace UnityEngine
         }
 
         public bool isDone => Time.frameCount > m_Frame && m_Task.Wait(10000);
-        public float progress => isDone ? 1 : 0;
         public override bool keepWaiting => !isDone;
 
         // Like Unity, the results are read only once the request is done.

@@ -7,8 +7,6 @@ namespace UnityEngine.Events
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
-    public delegate void UnityAction<T0, T1, T2, T3>(T0 arg0, T1 arg1, T2 arg2, T3 arg3);
 
     // Runtime listeners only (no persistent calls); Instantiate does not copy them, as in Unity.
     [Serializable]
@@ -32,11 +30,6 @@ namespace UnityEngine.Events
         public void RemoveAllListeners()
         {
             Calls.Clear();
-        }
-
-        public int GetPersistentEventCount()
-        {
-            return 0;
         }
 
         // A copy, so listeners added or removed by a listener do not disturb this call.
@@ -74,35 +67,10 @@ namespace UnityEngine.Events
     public class UnityEvent<T0, T1> : UnityEventBase
     {
         public void AddListener(UnityAction<T0, T1> p_call) { AddCall(p_call); }
-        public void RemoveListener(UnityAction<T0, T1> p_call) { RemoveCall(p_call); }
 
         public void Invoke(T0 p_arg0, T1 p_arg1)
         {
             foreach (Delegate d in Snapshot()) ((UnityAction<T0, T1>)d)(p_arg0, p_arg1);
-        }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0, T1, T2> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1, T2> p_call) { AddCall(p_call); }
-        public void RemoveListener(UnityAction<T0, T1, T2> p_call) { RemoveCall(p_call); }
-
-        public void Invoke(T0 p_arg0, T1 p_arg1, T2 p_arg2)
-        {
-            foreach (Delegate d in Snapshot()) ((UnityAction<T0, T1, T2>)d)(p_arg0, p_arg1, p_arg2);
-        }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0, T1, T2, T3> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1, T2, T3> p_call) { AddCall(p_call); }
-        public void RemoveListener(UnityAction<T0, T1, T2, T3> p_call) { RemoveCall(p_call); }
-
-        public void Invoke(T0 p_arg0, T1 p_arg1, T2 p_arg2, T3 p_arg3)
-        {
-            foreach (Delegate d in Snapshot()) ((UnityAction<T0, T1, T2, T3>)d)(p_arg0, p_arg1, p_arg2, p_arg3);
         }
     }
 }

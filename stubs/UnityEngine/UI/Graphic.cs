@@ -19,7 +19,6 @@ namespace UnityEngine.UI
         public virtual Material material { get => m_Material != null ? m_Material : defaultMaterial; set => m_Material = value; }
 
         public RectTransform rectTransform => (RectTransform)transform;
-        public Canvas canvas => GetComponentInParent<Canvas>();
     }
 
     public abstract class MaskableGraphic : Graphic

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI.InputField and Dropdown: the text, options and value that scripts set and read.
+// Stand-in for UnityEngine.UI.InputField and Dropdown: the end-edit event, options and value that scripts set and read.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -10,10 +10,8 @@ namespace UnityEngine.UI
         [Serializable]
         public class SubmitEvent : UnityEvent<string> { }
 
-        [SerializeField] string m_Text = "";
         [SerializeField] SubmitEvent m_OnEndEdit = new SubmitEvent();
 
-        public string text { get => m_Text; set => m_Text = value ?? ""; }
         public SubmitEvent onEndEdit { get => m_OnEndEdit; set => m_OnEndEdit = value; }
     }
 
@@ -26,8 +24,6 @@ namespace UnityEngine.UI
 
             public OptionData() { }
             public OptionData(string p_text) { m_Text = p_text; }
-
-            public string text { get => m_Text; set => m_Text = value; }
         }
 
         [SerializeField] List<OptionData> m_Options = new List<OptionData>();

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.UI.ScrollRect: the content, its scroll settings and normalized position; no drag
-// simulation. Like Unity, it fires onValueChanged in LateUpdate when the content has moved.
+// simulation. Like Unity, it fires its value-changed event in LateUpdate when the content has moved.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -14,22 +14,13 @@ namespace UnityEngine.UI
         public class ScrollRectEvent : UnityEvent<Vector2> { }
 
         [SerializeField] RectTransform m_Content;
-        [SerializeField] bool m_Horizontal = true;
-        [SerializeField] bool m_Vertical = true;
         [SerializeField] MovementType m_MovementType = MovementType.Elastic;
         [SerializeField] bool m_Inertia = true;
         [SerializeField] ScrollRectEvent m_OnValueChanged = new ScrollRectEvent();
         [NonSerialized] Vector2 m_PrevPosition;
 
-        public RectTransform content { get => m_Content; set => m_Content = value; }
-        public bool horizontal { get => m_Horizontal; set => m_Horizontal = value; }
-        public bool vertical { get => m_Vertical; set => m_Vertical = value; }
         public MovementType movementType { get => m_MovementType; set => m_MovementType = value; }
         public bool inertia { get => m_Inertia; set => m_Inertia = value; }
-        public Vector2 velocity { get; set; }
-        public ScrollRectEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
-
-        public void StopMovement() => velocity = Vector2.zero;
 
         public Vector2 normalizedPosition
         {

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI.Shadow and Outline: the effect's color and distance; nothing is drawn.
+// Stand-in for UnityEngine.UI.Shadow and Outline: the effect's color; nothing is drawn.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -6,10 +6,8 @@ namespace UnityEngine.UI
     public class Shadow : UIBehaviour
     {
         [SerializeField] Color m_EffectColor = new Color(0f, 0f, 0f, 0.5f);
-        [SerializeField] Vector2 m_EffectDistance = new Vector2(1f, -1f);
 
         public Color effectColor { get => m_EffectColor; set => m_EffectColor = value; }
-        public Vector2 effectDistance { get => m_EffectDistance; set => m_EffectDistance = value; }
     }
 
     public class Outline : Shadow

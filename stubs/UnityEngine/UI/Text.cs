@@ -13,7 +13,6 @@ namespace UnityEngine.UI
         public virtual string text { get => m_Text; set => m_Text = value ?? ""; }
         public Font font { get => m_Font; set => m_Font = value; }
         public int fontSize { get => m_FontSize; set => m_FontSize = value; }
-        public float lineSpacing { get => m_LineSpacing; set => m_LineSpacing = value; }
 
         // A glyph is taken as half the font size wide; rich text tags are not stripped.
         float CharWidth => m_FontSize * 0.5f;

@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.UI.Toggle and ToggleGroup: on/off state with its change event, and radio groups.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
@@ -33,12 +32,6 @@ namespace UnityEngine.UI
                 }
                 onValueChanged.Invoke(m_IsOn);
             }
-        }
-
-        public ToggleGroup group
-        {
-            get => m_Group;
-            set => SetGroup(value, true);
         }
 
         void SetGroup(ToggleGroup p_group, bool p_setMember)
@@ -86,14 +79,5 @@ namespace UnityEngine.UI
         }
 
         public bool AnyTogglesOn() => m_Toggles.Exists(t => t.isOn);
-        public IEnumerable<Toggle> ActiveToggles() => m_Toggles.Where(t => t.isOn);
-
-        public void SetAllTogglesOff()
-        {
-            bool l_old = m_AllowSwitchOff;
-            m_AllowSwitchOff = true;
-            foreach (Toggle l_t in m_Toggles.ToArray()) l_t.isOn = false;
-            m_AllowSwitchOff = l_old;
-        }
     }
 }
