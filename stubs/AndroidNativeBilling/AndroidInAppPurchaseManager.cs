@@ -46,11 +46,11 @@ public class BillingResult
 public class AndroidInventory
 {
     public readonly List<GoogleProductTemplate> Products = new List<GoogleProductTemplate>();
-    internal readonly Dictionary<string, GooglePurchaseTemplate> m_Purchases = new Dictionary<string, GooglePurchaseTemplate>();
 
+    // No purchase is ever made, so none is owned.
     public bool IsProductPurchased(string p_sku)
     {
-        return m_Purchases.ContainsKey(p_sku);
+        return false;
     }
 }
 
@@ -96,13 +96,6 @@ public class AndroidInAppPurchaseManager
 
     public void Consume(string p_sku)
     {
-        GooglePurchaseTemplate l_purchase;
-        if (!Inventory.m_Purchases.TryGetValue(p_sku, out l_purchase))
-        {
-            ActionProductConsumed(new BillingResult(8, "Item not owned"));
-            return;
-        }
-        Inventory.m_Purchases.Remove(p_sku);
-        ActionProductConsumed(new BillingResult(0, "Consumed", l_purchase));
+        ActionProductConsumed(new BillingResult(8, "Item not owned"));
     }
 }
