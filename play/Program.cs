@@ -59,6 +59,36 @@ public static class GameStart
         {
             l_effectManager.PrefabEffectList.Add(Child<Transform>(l_effects, "PrefabEffect" + i).gameObject);
         }
+        // The goal paths: path 0 (the only mode number the table uses) runs from its start at depth 1, which
+        // SetInitSettingPath stretches to the ball's distance and turns to the ball, to the goal mouth; its editor
+        // markers and in-game rings stand 2 m up at half, 70% and 90% of the way, where a plain shot at the goal
+        // passes, each ring a box 1.8 m across (0.02 of the distance deep). Hidden until a stage uses it.
+        GameObject l_paths = Root<GoalPathDataManager>();
+        GoalPathDrawLine_Com l_path = Child<GoalPathDrawLine_Com>(l_paths, "GoalPath0");
+        l_path.Editor_StartPos = Child<Transform>(l_path.gameObject, "Editor_StartPos");
+        l_path.Editor_StartPos.localPosition = new Vector3(0f, 0f, -1f);
+        l_path.Editor_EndPos = Child<Transform>(l_path.gameObject, "Editor_EndPos");
+        l_path.Editor_EndPos.localPosition = new Vector3(0f, 1.22f, 0f);
+        l_path.ChildLineRenderer = Child<LineRenderer>(l_path.gameObject, "ChildLineRenderer");
+        l_path.EditorGizmo = Child<Transform>(l_path.gameObject, "EditorGizmo");
+        l_path.Editor_PathRootTransform = Child<Transform>(l_path.gameObject, "Editor_PathRoot");
+        l_path.InGameUsePathRootTransform = Child<Transform>(l_path.gameObject, "InGameUsePathRoot");
+        for (int i = 0; i < l_path.TargetMaxCount; i++)
+        {
+            Editor_GoalPathElement_Com l_marker = Child<Editor_GoalPathElement_Com>(l_path.Editor_PathRootTransform.gameObject, "Marker" + i);
+            l_marker.ChildSpriteRenderer = Child<SpriteRenderer>(l_marker.gameObject, "ChildSpriteRenderer");
+            GoalPathElement_Com l_ring = Child<GoalPathElement_Com>(l_path.InGameUsePathRootTransform.gameObject, "Ring" + i, typeof(BoxCollider));
+            l_ring.ChildSpriteRenderer = Child<SpriteRenderer>(l_ring.gameObject, "ChildSpriteRenderer");
+            l_ring.ChildLineSpriteRenderer = Child<SpriteRenderer>(l_ring.gameObject, "ChildLineSpriteRenderer");
+            l_ring.GetComponent<BoxCollider>().size = new Vector3(1.8f, 1.8f, 0.02f);
+            l_marker.transform.localPosition = l_ring.transform.localPosition = new Vector3(0f, 2f, -0.5f + 0.2f * i);
+            l_path.GoalPathElementComList.Add(l_marker);
+            l_path.InGameUsePathElementComList.Add(l_ring);
+        }
+        l_paths.GetComponent<GoalPathDataManager>().Editor_SetChildGoalPathCom();
+        l_path.gameObject.SetActive(false);
+        l_effectManager.GoalPathLineEffectList.Add(Child<Transform>(l_effects, "GoalPathLineEffect"));
+        l_effectManager.GoalPathLineHitEffectList.Add(Child<Transform>(l_effects, "GoalPathLineHitEffect"));
         GameObject l_camera = Root<CameraManager>(typeof(Camera));
         l_camera.tag = "MainCamera";   // the stage flow: the game camera is the main one (the added score's label)
         GameObject l_ui = Root<csUIControl>();

@@ -121,8 +121,8 @@ public class ShootAI : Shoot
     }
 
     /// <summary>
-    /// Puts the ball back for the next shot: a new spot from the mission, the wall and the targets
-    /// set up, the camera behind the ball.
+    /// Puts the ball back for the next shot: a new spot from the mission, the wall, the targets and
+    /// the stage's goal path set up, the camera behind the ball.
     /// </summary>
     public void reset()
     {
@@ -148,6 +148,7 @@ public class ShootAI : Shoot
             s.ui._PlayingUI.UpdateDefaultSkillBTNs();
         }
         Singleton_Mono<EffectManager>.GetI.ResetAllEffect();
+        Singleton_Mono<GoalPathDataManager>.GetI.SetRandomGoalPathDrawLine();
         if (GoalKepperGenelicAI_Com.share != null)
         {
             GoalKepperGenelicAI_Com.share.ResetPosNRotNAnimationGoalKepperAni();
@@ -306,6 +307,13 @@ public class ShootAI : Shoot
             float sec = Mathf.Min(m_FlightSec, m_StopSec);
             Vector3 prev = transform.position;
             transform.position = m_StartPos + m_Velocity * sec + m_Accel * (0.5f * sec * sec);
+            // A goal path's ring is a trigger: the ball's move through its collider enters it, as Unity's physics would.
+            RaycastHit hit;
+            Vector3 move = transform.position - prev;
+            if (Physics.Raycast(new Ray(prev, move), out hit, move.magnitude) && hit.collider.GetComponent<GoalPathElement_Com>() != null)
+            {
+                hit.collider.GetComponent<GoalPathElement_Com>().OnTriggerEnter(GetComponent<Collider>());
+            }
             Vector3 goal = GoalDetermine.share.transform.position;
             if (m_IsDetermined && (transform.position.y < goal.y || transform.position.z > goal.z + NetDepth))
             {

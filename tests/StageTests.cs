@@ -168,6 +168,29 @@ public class StageTests
         }
     }
 
+    /// <summary>
+    /// Stage 16 (index 15: pass 1 path ring, 2 goals) shows its path and one ring before each ball: a goal in the
+    /// top corner, wide of the ring, does not count; a goal through it (high at the middle, over the keeper) does.
+    /// </summary>
+    [Fact]
+    public void APathRingStageCountsOnlyGoalsThroughItsRing()
+    {
+        using (GameRun l_run = new GameRun())
+        {
+            l_run.Seconds(2);
+            OpenStage(15);
+            l_run.StartStage(15);
+            GoalPathDrawLine_Com l_path = UnityEngine.Object.FindObjectOfType<GoalPathDrawLine_Com>();
+            Assert.Equal(new[] { true, false, false }, l_path.InGameUsePathElementComList.ConvertAll(p_ring => p_ring.gameObject.activeInHierarchy));
+            Assert.True(l_path.InGameUsePathElementComList[0].transform.Find("GoalPathLineEffect(Clone)").gameObject.activeSelf);
+            l_run.Shoot(GameRun.TopLeft);
+            Assert.Equal(1, csStatic.instance.mis.CurrentMissionGoalCount);
+            Assert.Equal("0/2", GameRun.UI._PlayingUI.CompareLabel.text);
+            l_run.Shoot(new Vector2(360f, 1100f));
+            Assert.Equal("1/2", GameRun.UI._PlayingUI.CompareLabel.text);
+        }
+    }
+
     /// <summary>Clearing stage 10 (index 9) offers the bonus round, once: a second clear does not.</summary>
     [Fact]
     public void TheTenthStageOpensTheBonusOnce()
