@@ -30,7 +30,7 @@ public class ButtonEventAni_Com : MonoBehaviour, IPointerClickHandler, IEventSys
     #region Function...
 
     /// <summary>
-    /// Running tweens are paused and the scale is reset before the new tween starts, so rapid
+    /// Running tweens are cancelled and the scale is reset before the new tween starts, so rapid
     /// presses always start from the starting scale instead of stacking growth.
     /// </summary>
     public void SetClickButtonAni()
@@ -38,7 +38,7 @@ public class ButtonEventAni_Com : MonoBehaviour, IPointerClickHandler, IEventSys
         if (!enabled)
             return;
 
-        LeanTween.pause(gameObject);
+        LeanTween.cancel(gameObject);
 
         //사이즈고정해주기...
         m_ThisRectTrans.localScale = m_InitButtonScale;
