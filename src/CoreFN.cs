@@ -153,7 +153,16 @@ public class CoreFN : Singleton_Mono<CoreFN>
 	{
 		GameObject[] tmpobjarr = Resources.LoadAll<GameObject>(p_urlname);
 		
-		return tmpobjarr[0];
+		for(int i = 0; i < tmpobjarr.Length; ++i)
+		{
+			if(p_tagName == tmpobjarr[i].name)
+			{
+				return tmpobjarr[i];
+			}
+		}
+		
+		Debug.LogError(p_urlname + " : GetRTTIResourceAllPrefeb null data  : " + p_tagName);
+		return null;
 	}
 	
 	// SetRTTIMaterialColor
@@ -871,8 +880,8 @@ public class CoreFN : Singleton_Mono<CoreFN>
 		Vector2 outvec;
 		outvec = new Vector2();
 
-		outvec.x = 2.0f * Camera.main.orthographicSize;
-		outvec.y = outvec.x * Camera.main.aspect;
+		outvec.y = 2.0f * Camera.main.orthographicSize;
+		outvec.x = outvec.y * Camera.main.aspect;
 
 		return outvec;
 	}
@@ -956,7 +965,7 @@ public class CoreFN : Singleton_Mono<CoreFN>
         var m_utcMidnight = new DateTime(1970, 1, 1, 8, 0, 0, DateTimeKind.Utc);  // differance day
         var m_hexTime = (m_utcDate - m_utcMidnight).TotalSeconds;
 
-        var m_str = string.Format("{0}-{1}-{2:X}-{3:X}-{4:X}", m_temp, m_temp2, Convert.ToInt32(m_hexTime), Convert.ToInt32(Time.time * 1000000), UnityEngine.Random.Range(0, 1000000000));
+        var m_str = string.Format("{0}-{1}-{2:X}-{3:X}-{4:X}", m_temp, m_temp2, Convert.ToInt32(m_hexTime), Convert.ToInt64(Time.time * 1000000), UnityEngine.Random.Range(0, 1000000000));
         Debug.Log("Generated Unique ID: " + m_str);
         
         return m_str;
