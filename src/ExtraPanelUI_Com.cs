@@ -76,10 +76,9 @@ public class ExtraPanelUI_Com : MonoBehaviour
         {
             Debug.LogErrorFormat("Mission NullType : {0}", pMode);
         }
-        // The charge comes from the mission, but the label below always shows "1000", so the two
-        // can differ.
+        // The charge comes from the mission, and the label below shows the same amount.
         m_ExtraUseGoldVal = csStatic.instance.mis.GetContinueMissionGold();
-        ExtraGoldLabel.text = "1000";
+        ExtraGoldLabel.text = string.Format("{0}", m_ExtraUseGoldVal);
  
         if (csStatic.instance.mis.ISExtra())
         {
@@ -244,6 +243,14 @@ public class ExtraPanelUI_Com : MonoBehaviour
 
 
             m_ISInitSetting = true;
+        }
+    }
+
+    void OnDestroy()
+    {
+        if (m_ISInitSetting && LanguageManager.HasInstance)
+        {
+            LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
         }
     }
     #endregion MONO_METHOD

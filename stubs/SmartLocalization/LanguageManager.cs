@@ -49,6 +49,8 @@ namespace SmartLocalization
             }
         }
 
+        public static bool HasInstance => s_Instance != null;
+
         /// <summary>Loads the table of p_code (a code with no table: the first-listed language's) and tells the listeners.</summary>
         public void ChangeLanguage(string p_code)
         {
