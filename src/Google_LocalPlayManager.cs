@@ -350,6 +350,7 @@ public class Google_LocalPlayManager :Singleton_Mono<Google_LocalPlayManager>
         Debug.LogFormat(" 2. MakeScreenshotAndSaveGameData Start : {0} ", playdata.ToString(""));
 
         // Subscribe before creating the snapshot so the result event cannot be missed.
+        GooglePlaySavedGamesManager.ActionGameSaveResult -= ActionGameSaveResult;
         GooglePlaySavedGamesManager.ActionGameSaveResult += ActionGameSaveResult;
 
         SA_Singleton<GooglePlaySavedGamesManager>.Instance.CreateNewSnapshot(currentSaveName, description, Screenshot, complaydata, TotalPlayedTime);
