@@ -72,5 +72,13 @@ public class HelperInfoPanelUI_Com : MonoBehaviour
       m_ISInitSetting = true;
     }
   }
+
+  void OnDestroy ()
+  {
+    if (m_ISInitSetting && SmartLocalization.LanguageManager.HasInstance)
+    {
+      SmartLocalization.LanguageManager.Instance.OnChangeLanguage -= this.OnChangeLanguage;
+    }
+  }
   #endregion MonoBehaviour 함수
 }
