@@ -122,7 +122,7 @@ public class InGameScrollRowItem_Com : ScrollRowItem_Com
     }
 
     // Rows after the banner step back by one to cover the banner's slot.
-    if (t_lastrow <= itemCount && t_lastrow > 0)
+    if (t_lastrow <= itemCount && t_lastrow > 0 && Singleton_Mono<SolteRoManager>.GetI.ISBannerData == true)
     {
       itemCount -= 1;
     }
@@ -234,7 +234,7 @@ public class InGameScrollRowItem_Com : ScrollRowItem_Com
       BannerBTN.gameObject.SetActiveSelf (false);
     }
 
-    if (t_lastrow <= itemCount && t_lastrow > t_min)
+    if (t_lastrow <= itemCount && t_lastrow > t_min && Singleton_Mono<SolteRoManager>.GetI.ISBannerData == true)
     {
       itemCount -= 1;
     }
