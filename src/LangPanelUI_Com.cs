@@ -16,6 +16,7 @@ public class LangPanelUI_Com : MonoBehaviour
     [Header("[DefaultLabel]")]
     public Text DF_LangTitleLabel;
     bool m_ISLabelInitSetting = false;
+    LanguageManager m_SubscribedLanguageManager;
 
     /// <summary>
     /// Subscribes once so labels follow later language changes.
@@ -26,6 +27,7 @@ public class LangPanelUI_Com : MonoBehaviour
         {
             LanguageManager languageManager = LanguageManager.Instance;
             languageManager.OnChangeLanguage += new ChangeLanguageEventHandler(OnChangeLanguage);
+            m_SubscribedLanguageManager = languageManager;
             InitAllSettingLabels();
             m_ISLabelInitSetting = true;
         }
@@ -147,6 +149,15 @@ public class LangPanelUI_Com : MonoBehaviour
     private void OnChangeLanguage(LanguageManager languageManager)
     {
         InitAllSettingLabels();
+    }
+
+    void OnDestroy()
+    {
+        if (m_SubscribedLanguageManager != null)
+        {
+            m_SubscribedLanguageManager.OnChangeLanguage -= OnChangeLanguage;
+            m_SubscribedLanguageManager = null;
+        }
     }
 
 
