@@ -74,8 +74,8 @@ public class MissionBeginAniUI_Com : MonoBehaviour
                 this.m_DurationSec = this.DoTweenAnimationList[index].duration;
 
 
-            // The tween is built only when none exists; otherwise the existing one is replayed.
-            if (DoTweenAnimationList[index].tween == null)
+            // The tween is built when none exists or the last one was killed; otherwise it is replayed.
+            if (DoTweenAnimationList[index].tween == null || !DoTweenAnimationList[index].tween.IsActive())
             {
                 DoTweenAnimationList[index].autoKill = true;
                 DoTweenAnimationList[index].CreateTween();

@@ -1,4 +1,4 @@
-// Stand-in for DOTween's chained settings (TweenSettingsExtensions) and TweenExtensions.Kill.
+// Stand-in for DOTween's chained settings (TweenSettingsExtensions) and TweenExtensions.Kill and IsActive.
 using UnityEngine;
 
 namespace DG.Tweening
@@ -72,5 +72,8 @@ namespace DG.Tweening
                 p_tween.KillNow(complete);
             }
         }
+
+        /// <summary>False once the tween is killed.</summary>
+        public static bool IsActive(this Tween p_tween) => !p_tween.m_Killed;
     }
 }
