@@ -101,8 +101,8 @@ public class MissionSuccessAniPanelUI_Com : MonoBehaviour
 			NextBTNAniRect = NextBTNDoAniRect.GetComponent<RectTransform>();	
 		}
 
-		// Unlike the two lookups above, this refetches every call, and BonusBTNAniRect is used
-		// right after without a null check.
+		// Unlike the two lookups above, this refetches every call, and BonusBTNAniRect may stay
+		// null when no bonus tween is assigned.
 		if (BonusBTNDoAniRect) {
 			BonusBTNAniRect = BonusBTNDoAniRect.GetComponent<RectTransform>();
 		}
@@ -112,7 +112,9 @@ public class MissionSuccessAniPanelUI_Com : MonoBehaviour
 		NextBTN.gameObject.SetActiveSelf (false);
 
 		ResultAllUIRect.gameObject.SetActiveSelf (false);
-		BonusBTNAniRect.gameObject.SetActiveSelf (false);
+		if (BonusBTNAniRect != null) {
+			BonusBTNAniRect.gameObject.SetActiveSelf (false);
+		}
 		// BG
 		BGAniRect.DOLocalMoveY (GuidTransform.localPosition.y, BGAnimationRect.duration, false).From (BGAnimationRect.isRelative).SetEase (BGAnimationRect.easeType).OnComplete (_On_BGMoveComplete);
 
