@@ -195,13 +195,15 @@ public class MultiPlayerInfoPanelUI_Com : MonoBehaviour
         // 로드 완료 콜벡 해제.
         p_template.SmallPhotoLoaded -= SmallIconLoaded_CallFN ;
         Debug.LogFormat(" SmallIconLoaded_CallFN :" ) ;
-        ((Image)PlayerThumImg).material.mainTexture = p_loadtex ;
+        m_CreateSpriteImg = Sprite.Create (p_loadtex, new Rect(0, 0, p_loadtex.width, p_loadtex.height), new Vector2(0.5f, 0.5f)) ;
+        PlayerThumImg.sprite = m_CreateSpriteImg ;
     }
     private void BigIconLoaded_CallFN(Texture2D p_loadtex, GooglePlayerTemplate p_template){
         // 로드 완료 콜벡 해제.
         p_template.BigPhotoLoaded -= BigIconLoaded_CallFN ;
         Debug.LogFormat(" BigIconLoaded_CallFN :" ) ;
-        ((Image)PlayerThumImg).material.mainTexture = p_loadtex ;
+        m_CreateSpriteImg = Sprite.Create (p_loadtex, new Rect(0, 0, p_loadtex.width, p_loadtex.height), new Vector2(0.5f, 0.5f)) ;
+        PlayerThumImg.sprite = m_CreateSpriteImg ;
     }
     #endregion [참가자 로드 콜벡 함수들]
 
@@ -319,5 +321,10 @@ public class MultiPlayerInfoPanelUI_Com : MonoBehaviour
     private void Start()
 	{
 	}
+
+    private void OnDestroy()
+    {
+        StopFlagTween() ;
+    }
     #endregion [Start]
 }
