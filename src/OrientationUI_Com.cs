@@ -149,7 +149,7 @@ public class OrientationUI_Com : MonoBehaviour
             if (baseRect != null)
             {
                 name = baseRect.name;
-                potaitRect = ProtaitUITransform.FindChild(name).transform as RectTransform;
+                potaitRect = ProtaitUITransform.FindChild(name) as RectTransform;
                 if (potaitRect != null)
                 {
                     linktransform = new OrientationLinkTransform();
@@ -225,9 +225,9 @@ public class OrientationUI_Com : MonoBehaviour
 
     private void Awake()
     {
-        // Starting from the current device orientation means the first UpdateUI in that
-        // orientation does nothing. The layout is applied only after a change.
-        m_CurrentOrientation = Input.deviceOrientation;
+        // The live elements start in the landscape (base) layout, so the first UpdateUI in
+        // landscape does nothing and the first one in portrait applies the portrait layout.
+        m_CurrentOrientation = DeviceOrientation.LandscapeLeft;
     }
 
     void Start()
