@@ -18,11 +18,11 @@ public class PanelEventAniManager_Com : Singleton_Mono<PanelEventAniManager_Com>
 				, float p_sec, System.Action p_callfn
 				, LeanTweenType p_easetype = LeanTweenType.easeOutBounce, bool p_targetstop = true)
 		{
-				// Pausing first stops an earlier tween on the same object from fighting the new
+				// Cancelling first stops an earlier tween on the same object from fighting the new
 				// one over localScale.
 				if (p_targetstop)
 				{
-						LeanTween.pause(p_target.gameObject);
+						LeanTween.cancel(p_target.gameObject);
 				}
 				m_TempStartScaleVal.Set(p_startscale, p_startscale, p_startscale);
 				m_TempEndScaleVal.Set(p_endscale, p_endscale, p_endscale);
@@ -71,7 +71,7 @@ public class PanelEventAni_Com : MonoBehaviour
 		public void ShowPanelUIAnimation()
 		{
 				InitSetting();
-				LeanTween.pause(this.gameObject);
+				LeanTween.cancel(this.gameObject);
 				// Shows by growing from the scale captured at first setup times the minimum
 				// multiplier, e.g. 1 × 0.5 up to 1.
 				m_ThisRectTrans.localScale = m_InitPanelUIScale * m_MinScaleSizeMulti;
@@ -83,7 +83,7 @@ public class PanelEventAni_Com : MonoBehaviour
 		{
 				// This path never calls InitSetting, so ShowPanelUIAnimation or Start must run
 				// first to set m_ThisRectTrans.
-				LeanTween.pause(this.gameObject);
+				LeanTween.cancel(this.gameObject);
 				m_ThisRectTrans.localScale = m_InitPanelUIScale;
 				Vector3 endval = m_InitPanelUIScale * m_MinScaleSizeMulti;
 				LeanTween.scale(this.gameObject, endval, m_DurationSec).setEase(m_EaseType);
