@@ -841,9 +841,9 @@ public class PlayingPanel_Com : MonoBehaviour
 	{
 		if (base.gameObject.activeSelf)
 		{
-			// Pressing A ends the mission at once and opens the result screen, and the next level
-			// on the page is marked open.
-			if (Input.GetKeyDown(KeyCode.A))
+			// In debug builds, pressing A ends the mission at once and opens the result screen, and
+			// the next level on the page is marked open.
+			if (Debug.isDebugBuild && Input.GetKeyDown(KeyCode.A))
 			{
 				csStatic.instance.ui._PlayingUI.PauseAttackTimer();
 				csStatic.instance.ui.SetShootEnable(false);
