@@ -33,7 +33,7 @@ void OnValueChanged(bool value)
   {
     if (OffGraphicArray[i] != null)
     {
-      if (OffGraphicArray[i].gameObject.activeSelf == value)
+      if (OffGraphicArray[i].enabled == value)
       {
         // Graphics are hidden by disabling the Graphic component; their GameObjects stay as they
         // are.
@@ -47,7 +47,7 @@ void OnValueChanged(bool value)
   {
     if (OnGraphicArray[i] != null)
     {
-      if (OnGraphicArray[i].gameObject.activeSelf != value)
+      if (OnGraphicArray[i].enabled != value)
       {
         OnGraphicArray[i].enabled = value;
       }
