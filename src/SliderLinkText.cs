@@ -42,8 +42,9 @@ public class SliderLinkText : MonoBehaviour
 
   void OnDisable()
   {
-    // Drops every runtime listener on the slider, not only this component's.
-    slider.onValueChanged.RemoveAllListeners();
+    // Drops only this component's listeners from the slider.
+    slider.onValueChanged.RemoveListener(ChangeFormatVal);
+    slider.onValueChanged.RemoveListener(ChangeValue);
   }
 
   void ChangeValue(float value)
