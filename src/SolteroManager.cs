@@ -337,7 +337,9 @@ public class SolteRoManager : Singleton_Mono<SolteRoManager>
             FingerSoccerGooglaBillingManager.GetI.InitItemData();
 
             Debug.LogFormat(" SolteRoConfigData Load Fail : {0}", p_callfnwww.error);
-            LoadBannerWWWURL(null);
+            m_ISBannerData = false;
+            csStatic.instance.ui._ScrollPage.InitSettingScroll();
+            csStatic.instance.ui._ScrollPage.UpdateScrollRowItem();
             return;
         }
 

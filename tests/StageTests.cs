@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -192,6 +193,32 @@ public class StageTests
     }
 
     /// <summary>Clearing stage 10 (index 9) offers the bonus round, once: a second clear does not.</summary>
+    /// <summary>
+    /// Saved progress to stage 10 and the game's server out of reach: no banner row, and the stage list shows each
+    /// stage once, also past the row where the banner would stand.
+    /// </summary>
+    [Fact]
+    public void WithoutTheServerTheStageListShowsEachStageOnce()
+    {
+        string l_folder;
+        using (GameRun l_run = new GameRun())
+        {
+            l_folder = l_run.Folder;
+            l_run.Menu();
+            GameRun.Data.PPlayerExtendData.SetSelectLastStageIndex(9);
+            GameRun.Data.SavePlayerExtendData(true);
+        }
+        using (GameRun l_run = new GameRun(l_folder))
+        {
+            GameServer.Stop();
+            l_run.Menu();
+            Assert.False(Singleton_Mono<SolteRoManager>.GetI.ISBannerData);
+            int[] l_shown = UnityEngine.Object.FindObjectsOfType<csLevel1Panel>().Where(p_stage => p_stage.gameObject.activeInHierarchy).Select(p_stage => p_stage.MapIndexNum).ToArray();
+            Assert.Contains(9, l_shown);
+            Assert.Equal(l_shown.Length, l_shown.Distinct().Count());
+        }
+    }
+
     [Fact]
     public void TheTenthStageOpensTheBonusOnce()
     {
