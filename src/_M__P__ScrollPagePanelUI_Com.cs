@@ -238,4 +238,10 @@ public class ScrollPagePanelUI_Com : MonoBehaviour {
 			m_ISLabelInitSetting = true;
 		}
 	}
+
+	void OnDestroy () {
+		if (m_ISLabelInitSetting && LanguageManager.HasInstance) {
+			LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
+		}
+	}
 }
