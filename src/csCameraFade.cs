@@ -33,7 +33,7 @@ public class csCameraFade : MonoBehaviour
         if (fadeCheck)
             return; 
 
-        if (m_CurrentScreenOverlayColor != m_TargetScreenOverlayColor)
+        if (Event.current.type == EventType.Repaint && m_CurrentScreenOverlayColor != m_TargetScreenOverlayColor)
         {
             // Snaps to the target once the remaining alpha gap is smaller than one step, so the
             // overlay never overshoots.

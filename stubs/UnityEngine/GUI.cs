@@ -1,5 +1,6 @@
-// Stand-in for UnityEngine's immediate-mode GUI (GUI, GUILayout, GUIStyle, GUISkin): nothing is drawn; a button
-// is clicked only when the host asks (EngineHost.ClickGUI); only the state scripts set is kept.
+// Stand-in for UnityEngine's immediate-mode GUI (GUI, GUILayout, GUIStyle, GUISkin, Event): nothing is drawn; a button
+// is clicked only when the host asks (EngineHost.ClickGUI); only the state scripts set is kept. The host's one OnGUI
+// pass a frame is its repaint.
 namespace UnityEngine
 {
     public class GUIStyleState
@@ -15,6 +16,14 @@ namespace UnityEngine
     public sealed class GUISkin : Object
     {
         public Font font { get; set; }
+    }
+
+    public enum EventType { Repaint = 7 }
+
+    public sealed class Event
+    {
+        public static Event current { get; } = new Event();
+        public EventType type => EventType.Repaint;
     }
 
     public static class GUI
