@@ -21,6 +21,7 @@ public class csExtraUI : MonoBehaviour {
     void OnEnable()
     {
         StartTime = Time.time;
+        Check.fillAmount = 1f;
     }
 
     void Update()
