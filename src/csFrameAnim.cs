@@ -86,6 +86,10 @@ public class csFrameAnim : MonoBehaviour {
 
 	void OnEnable() {
         rd = GetComponent<Renderer>();
+        if (OffsetVL.Count == 0)
+        {
+            CreateListUV();
+        }
         // Runs every fTime seconds while enabled and ignores bLoop, bCoroutineUV and
         // EnableModeAnim.
         StartCoroutine(RunCoroutineUVLoop());
