@@ -22,11 +22,13 @@ public class csScrollerParent : MonoBehaviour
     [HideInInspector]
     public float end;
     public float scrollSpeed = 2;
+    private float baseSpeed;
 
     void Awake()
     { 
         Vector3 v3Begin = BeginTr.position;
         Vector3 v3End = EndTr.position;
+        baseSpeed = scrollSpeed;
 
         switch (ScrollAxis)
         {
@@ -91,9 +93,8 @@ public class csScrollerParent : MonoBehaviour
     }
     void Update()
     {
-        // Adds a sine term every frame without resetting, so the speed drifts from its set value
-        // at a rate tied to frame rate.
-        scrollSpeed += 0.25f * Mathf.Sin(4f * Time.time % (Mathf.PI * 2f));
+        // Oscillates the speed around its set value with a sine term.
+        scrollSpeed = baseSpeed + 0.25f * Mathf.Sin(4f * Time.time % (Mathf.PI * 2f));
     }
 	
     public float Delta
