@@ -318,6 +318,7 @@ public class csTargetShoot : MonoBehaviour
     public Texture2D tDefault;
 
     bool isIng = true;
+    Coroutine coRepeat;
 
     public void beginTarget(bool On)
     {
@@ -326,9 +327,10 @@ public class csTargetShoot : MonoBehaviour
 
         isIng = On;
 
-        // Each call starts another coroutine; isIng must be false for running ones to stop, since
-        // they all read the same flag.
-        StartCoroutine(coRepeatAB());
+        // Each call replaces the running coroutine; isIng must be false for it to stop on its own.
+        if (coRepeat != null)
+            StopCoroutine(coRepeat);
+        coRepeat = StartCoroutine(coRepeatAB());
         lerpAB = 0.0f;
     }
 

@@ -219,6 +219,33 @@ public class StageTests
         }
     }
 
+    /// <summary>Stage 2's moving target (shown at every shot) keeps its speed from shot to shot.</summary>
+    [Fact]
+    public void AStagesTargetKeepsItsSpeedFromShotToShot()
+    {
+        using (GameRun l_run = new GameRun())
+        {
+            l_run.Seconds(2);
+            OpenStage(1);
+            l_run.StartStage(1);
+            float l_speed = TargetStep();
+            l_run.Shoot(GameRun.Wide);
+            l_run.Shoot(GameRun.Wide);
+            EngineHost.Step();
+            Assert.True(csStatic.instance.TargetShoot.gameObject.activeSelf);
+            Assert.Equal(l_speed, TargetStep(), 4);
+        }
+    }
+
+    // How far the target's texture moves in one frame.
+    static float TargetStep()
+    {
+        Material l_material = csStatic.instance.TargetShoot.GetComponent<Renderer>().materials[0];
+        Vector2 l_before = l_material.GetTextureOffset("_MainTex");
+        EngineHost.Step();
+        return (l_material.GetTextureOffset("_MainTex") - l_before).magnitude;
+    }
+
     [Fact]
     public void TheTenthStageOpensTheBonusOnce()
     {
