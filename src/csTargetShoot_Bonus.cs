@@ -35,6 +35,7 @@ public class csTargetShoot_Bonus : MonoBehaviour
 	float		lerpAB			= 0f;
 	float		lerpX			= 0;
 	float		lerpY			= 0;
+	Coroutine	coAB;
 	
 	bool isIng			= true;
 	public Texture2D[] t2xOn;
@@ -228,8 +229,8 @@ public class csTargetShoot_Bonus : MonoBehaviour
 		// both.
 		calcRangeUV ();
 		
-		// Each call starts another coRepeatAB while any earlier one is still running; both then
-		// advance the same offset.
+		// Each call stops any earlier coRepeatAB before starting a new one, so only one advances
+		// the offset.
 		beginTarget (true);		
 	}
 	
@@ -339,7 +340,8 @@ public class csTargetShoot_Bonus : MonoBehaviour
 	public void beginTarget(bool On)
 	{
 		isIng			= On;
-        StartCoroutine(coRepeatAB());
+        if (coAB != null) StopCoroutine(coAB);
+        coAB = StartCoroutine(coRepeatAB());
     }
 	
 	public void endTarget()
