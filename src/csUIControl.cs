@@ -291,9 +291,9 @@ public class csUIControl : MonoBehaviour
     }
     public void SetShowBackMainUIShowFullADV()
     {
-        // An ad is tried only after at least one trip home. When no ad is available the screen
-        // goes home directly; when one shows, going home is left to the ad flow. Both counters
-        // reset each time.
+        // An ad is tried only after at least one trip home. Before that, or when no ad is
+        // available, the screen goes home directly; when one shows, going home is left to the ad
+        // flow. Both counters reset each time.
         if (csStatic.instance.mis.HomeMoveCount >= 1)
         {
             switch (Singleton_Mono<FingerSoccerAdMobManager>.GetI.BanerSetting[0])
@@ -333,6 +333,11 @@ public class csUIControl : MonoBehaviour
                     Debug.Log("No have Ad");
                     break;
             }
+        }
+        else
+        {
+            CheckIsShowAd = false;
+            csStatic.instance.ui.GoHome();
         }
         csStatic.instance.mis.ResetHomeMoveCount();
         csStatic.instance.mis.ResetInGameCount();

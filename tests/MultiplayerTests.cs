@@ -140,4 +140,21 @@ public class MultiplayerTests
             Assert.Equal("Searching", GameRun.UI.MultiPanelUICom.OtherInfoPanelUICom.PlayerNameLabel.text);
         }
     }
+
+    /// <summary>Home in the lobby, the run's first trip home, goes back to the menu, and no match starts.</summary>
+    [Fact]
+    public void HomeInTheLobbyLeavesBeforeAMatch()
+    {
+        using (GameRun l_run = new GameRun())
+        {
+            l_run.Menu();
+            GameRun.UI.BottomPanelUICom._On_MultiBTN();
+            l_run.Seconds(1);
+            GameRun.UI.MultiPanelUICom._On_HomeBackClick();
+            l_run.Seconds(16);
+            Assert.False(GameRun.UI.MultiPanelUICom.gameObject.activeSelf);
+            Assert.False(GameRun.UI._PlayingUI.gameObject.activeSelf);
+            Assert.True(GameRun.UI._ScrollPage.gameObject.activeSelf);
+        }
+    }
 }
