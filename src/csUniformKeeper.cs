@@ -20,7 +20,7 @@ public class csUniformKeeper : MonoBehaviour
     /// </summary>
     public Texture2D[] loadAllTextrue(string pathName)
     {
-        Texture2D[] texturesAll = (Texture2D[])Resources.LoadAll(pathName, typeof(Texture2D));
+        Texture2D[] texturesAll = Resources.LoadAll<Texture2D>(pathName);
 
         return texturesAll;
     }
