@@ -352,7 +352,7 @@ public class csUtil : MonoBehaviour
 
 	public int findStringInArrayStruct(ref srBlock1[] Arr, string sFind)
 	{
-		int idx = Array.FindIndex(Arr, tVal => tVal.structName == "struct");
+		int idx = Array.FindIndex(Arr, tVal => tVal.structName == sFind);
 		return idx;
 	}
 
