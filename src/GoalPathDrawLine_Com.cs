@@ -166,7 +166,7 @@ public class GoalPathDrawLine_Com : MonoBehaviour
         }
 
         ChildLineRenderer.material.mainTextureScale = new Vector2(2.0f, 1.0f);
-        LeanTween.pause(gameObject);
+        LeanTween.cancel(gameObject);
         LeanTween.value(gameObject, 0.0f, 1.0f, ArrawDurationSec).setLoopClamp().setOnUpdate(UpdateLineAnimation);
     }
 
