@@ -26,6 +26,14 @@ public class BonusMissionPanelUI_Com : MonoBehaviour
   }
  }
 
+ void OnDestroy()
+ {
+   if (m_ISInitSetting && LanguageManager.HasInstance)
+   {
+     LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
+   }
+ }
+
  public void SetVisibleBonusMissionPanelUI()
  {
   // The back key is registered each time the panel is shown, and removed only on the way home.

@@ -56,6 +56,14 @@ public class BonusMissionResultPanelUI_Com : MonoBehaviour
 	 }
   }
 
+  void OnDestroy()
+  {
+    if (m_ISInitSetting && LanguageManager.HasInstance)
+    {
+      LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
+    }
+  }
+
  public void _On_NextStageClick()
  {
   //맨마지막이면 홈으로 

@@ -401,4 +401,12 @@ public class BuyGoldPanelUI_Com : MonoBehaviour
 		}
 	}
 
+	void OnDestroy()
+	{
+		if (m_ISLabelInitSetting && LanguageManager.HasInstance)
+		{
+			LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
+		}
+	}
+
 }

@@ -145,5 +145,13 @@ public class DailyGiftPanelUI_Com : MonoBehaviour
             m_ISLabelInitSetting = true;
         }
     }
+
+    void OnDestroy()
+    {
+        if (m_ISLabelInitSetting && LanguageManager.HasInstance)
+        {
+            LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
+        }
+    }
     #endregion MONO_METHOD
 }

@@ -429,5 +429,13 @@ public class FreeGoldPanelUI_Com : MonoBehaviour
       m_ISLabelInitSetting = true;
     }
   }
+
+  void OnDestroy()
+  {
+    if (m_ISLabelInitSetting && SmartLocalization.LanguageManager.HasInstance)
+    {
+      SmartLocalization.LanguageManager.Instance.OnChangeLanguage -= this.OnChangeLanguage;
+    }
+  }
     
 }

@@ -113,6 +113,14 @@ public class MissionBeginPanelUI_Com : MonoBehaviour {
 			
 		}
 	}
+
+	void OnDestroy()
+	{
+		if (m_ISInitSetting && LanguageManager.HasInstance)
+		{
+			LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
+		}
+	}
 	
 	#endregion
 

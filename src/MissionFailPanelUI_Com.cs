@@ -249,6 +249,14 @@ public class MissionFailPanelUI_Com : MonoBehaviour {
 			
 		}
 	}
+
+	void OnDestroy()
+	{
+		if (m_ISInitSetting && LanguageManager.HasInstance)
+		{
+			LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
+		}
+	}
 	
 	
 	#region DefaultLabelReff

@@ -331,4 +331,10 @@ public class MissionSuccessPanel_Com : MonoBehaviour
 		}
 	}
 
+	void OnDestroy() {
+		if (m_ISInitSetting && LanguageManager.HasInstance) {
+			LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
+		}
+	}
+
 }

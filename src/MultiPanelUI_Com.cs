@@ -426,7 +426,7 @@ HomeBTN.gameObject.SetActiveSelf(!m_ISMultiConnecting);
 	}
 
 	/// <summary>
-	/// The language-change handler is added once; it is never removed in this class.
+	/// The language-change handler is added once and removed in OnDestroy.
 	/// </summary>
 	void Start ()
 	{
@@ -437,6 +437,14 @@ HomeBTN.gameObject.SetActiveSelf(!m_ISMultiConnecting);
 			
 			InitAllSettingLabels();
 			m_ISInitSetting = true;
+		}
+	}
+
+	void OnDestroy()
+	{
+		if (m_ISInitSetting && LanguageManager.HasInstance)
+		{
+			LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
 		}
 	}
 

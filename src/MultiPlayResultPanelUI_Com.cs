@@ -504,6 +504,12 @@ public class MultiPlayResultPanelUI_Com : MonoBehaviour
             m_ISInitSetting = true;
         }
     }
+
+    private void OnDestroy(){
+        if (m_ISInitSetting && LanguageManager.HasInstance) {
+            LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
+        }
+    }
     #endregion [Start]
 
 

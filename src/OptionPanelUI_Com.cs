@@ -441,6 +441,14 @@ public class OptionPanelUI_Com : MonoBehaviour
         }
     }
 
+    void OnDestroy()
+    {
+        if (m_ISLabelInitSetting && LanguageManager.HasInstance)
+        {
+            LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
+        }
+    }
+
     public void _On_CloseOptionPanelUICom()
     {
         UnRegistBackEvent_Option();

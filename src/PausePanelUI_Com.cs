@@ -174,6 +174,14 @@ public class PausePanelUI_Com : MonoBehaviour
         }
     }
 
+    void OnDestroy()
+    {
+        if (m_ISInitSetting && LanguageManager.HasInstance)
+        {
+            LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
+        }
+    }
+
 
 
 

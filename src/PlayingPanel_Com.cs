@@ -1738,4 +1738,12 @@ public class PlayingPanel_Com : MonoBehaviour
 			m_ISInitSetting = true;
 		}
 	}
+
+	private void OnDestroy()
+	{
+		if (m_ISInitSetting && LanguageManager.HasInstance)
+		{
+			LanguageManager.Instance.OnChangeLanguage -= OnChangeLanguage;
+		}
+	}
 }
