@@ -61,9 +61,9 @@ public class MissionClearAni : MonoBehaviour {
 			if( m_DurationSec < DoTweenAnimationList[i].duration)
 				m_DurationSec = DoTweenAnimationList[i].duration ;
 			
-			// A tween is built only on first play. Later shows replay the tween that already
-			// exists.
-			if(DoTweenAnimationList[i].tween == null) {
+			// A tween is built on first play and again once the last one was killed. Later shows
+			// replay the tween that is still alive.
+			if(DoTweenAnimationList[i].tween == null || !DoTweenAnimationList[i].tween.IsActive()) {
 				DoTweenAnimationList[i].autoKill = true;
 				DoTweenAnimationList[i].CreateTween() ;
 
