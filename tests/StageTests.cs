@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -192,6 +193,59 @@ public class StageTests
     }
 
     /// <summary>Clearing stage 10 (index 9) offers the bonus round, once: a second clear does not.</summary>
+    /// <summary>
+    /// Saved progress to stage 10 and the game's server out of reach: no banner row, and the stage list shows each
+    /// stage once, also past the row where the banner would stand.
+    /// </summary>
+    [Fact]
+    public void WithoutTheServerTheStageListShowsEachStageOnce()
+    {
+        string l_folder;
+        using (GameRun l_run = new GameRun())
+        {
+            l_folder = l_run.Folder;
+            l_run.Menu();
+            GameRun.Data.PPlayerExtendData.SetSelectLastStageIndex(9);
+            GameRun.Data.SavePlayerExtendData(true);
+        }
+        using (GameRun l_run = new GameRun(l_folder))
+        {
+            GameServer.Stop();
+            l_run.Menu();
+            Assert.False(Singleton_Mono<SolteRoManager>.GetI.ISBannerData);
+            int[] l_shown = UnityEngine.Object.FindObjectsOfType<csLevel1Panel>().Where(p_stage => p_stage.gameObject.activeInHierarchy).Select(p_stage => p_stage.MapIndexNum).ToArray();
+            Assert.Contains(9, l_shown);
+            Assert.Equal(l_shown.Length, l_shown.Distinct().Count());
+        }
+    }
+
+    /// <summary>Stage 2's moving target (shown at every shot) keeps its speed from shot to shot.</summary>
+    [Fact]
+    public void AStagesTargetKeepsItsSpeedFromShotToShot()
+    {
+        using (GameRun l_run = new GameRun())
+        {
+            l_run.Seconds(2);
+            OpenStage(1);
+            l_run.StartStage(1);
+            float l_speed = TargetStep();
+            l_run.Shoot(GameRun.Wide);
+            l_run.Shoot(GameRun.Wide);
+            EngineHost.Step();
+            Assert.True(csStatic.instance.TargetShoot.gameObject.activeSelf);
+            Assert.Equal(l_speed, TargetStep(), 4);
+        }
+    }
+
+    // How far the target's texture moves in one frame.
+    static float TargetStep()
+    {
+        Material l_material = csStatic.instance.TargetShoot.GetComponent<Renderer>().materials[0];
+        Vector2 l_before = l_material.GetTextureOffset("_MainTex");
+        EngineHost.Step();
+        return (l_material.GetTextureOffset("_MainTex") - l_before).magnitude;
+    }
+
     [Fact]
     public void TheTenthStageOpensTheBonusOnce()
     {
