@@ -90,7 +90,7 @@ public class csStatic : MonoBehaviour
 
 
 	// 연속골 수에 따라 몇떄까지 가중치를 부여할지 결정한다.
-	public static int ScoreMaxWeightVal = (int)2000 + 999 + 1000 + 1000;
+	public static int ScoreMaxWeightVal = 2000 + 999 + 1000 + 1000;
 
 
 	public static csStatic GetInstance()
