@@ -76,12 +76,10 @@ public class MemberDataManager : Singleton_Mono<MemberDataManager>
             MemberThumImgURL = "pc_kicke_cloth1"
         });
 
-        // This entry repeats ManuelNoier from entry 0. Lookup by type returns the first match, so
-        // this row is reachable only by index 2.
         AllTableList.Add(new MemberTableData()
         {
             MemberID = 2,
-            MemberItemID = E_MemberItemType.ManuelNoier,
+            MemberItemID = E_MemberItemType.HamesRodgese,
             BuyGold = 1500,
             BuyLimiteEXP = 0,
             SkinTex = "player/pc_kicke_skin2",

@@ -30,13 +30,13 @@ public class MemberInfoPanelUI_Com : MonoBehaviour
     }
 
     /// <summary>
-    /// Redraws the panel for one member type. If the table has no entry, it logs, resets and
-    /// returns, and the current type stays unchanged.
+    /// Redraws the panel for one member type. If the table has no entry (the lookup then gives
+    /// row 0), it logs, resets and returns, and the current type stays unchanged.
     /// </summary>
     public void SetVisibleMemberInfoData(E_MemberItemType p_memberitemtype)
     {
         MemberTableData membertabledata = Singleton_Mono<MemberDataManager>.GetI.GetMemberTableData(p_memberitemtype);
-        if (membertabledata == null)
+        if (membertabledata == null || membertabledata.MemberItemID != p_memberitemtype)
         {
             Debug.LogErrorFormat("membertabledata Inofo Data Null : {0}", p_memberitemtype);
             ResetHideAllInfo();
