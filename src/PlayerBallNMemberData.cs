@@ -94,11 +94,11 @@ public class PlayerBallNMemberData : JsonBaseTemple
 		public void ParserJsonBallEnumList(JSONNode p_arrdata, ref List<E_BallItemType> p_outdata)
 		{
 				JSONArray readarr = p_arrdata.AsArray;
-				// A missing array is only logged; readarr.Count below is still read on the null
-				// value.
+				// A missing array is logged and leaves the owned items as they are.
 				if (readarr == null)
 				{
 						Debug.LogError(" Parser ParserJsonEnumList Null Type : " + typeof(E_BallItemType).Name);
+						return;
 				}
 				// The output list is cleared, so the saved list replaces owned items.
 				p_outdata.Clear();
@@ -130,6 +130,7 @@ public class PlayerBallNMemberData : JsonBaseTemple
 				if (readarr == null)
 				{
 						Debug.LogError(" Parser ParserJsonEnumList Null Type : " + typeof(E_MemberItemType).Name);
+						return;
 				}
 				p_outdata.Clear();
 				int tempcount = readarr.Count;
