@@ -23,11 +23,11 @@ public class PlayerInfoData : JsonBaseTemple
 		[SerializeField]
 		protected int m_EXP;
 		/// <summary>
-		/// Setting EXP also sets the level to EXP / 100 with integer division, e.g. 250 gives level
-		/// 2 and 50 gives level 0.
+		/// Setting EXP also sets the level to EXP / 100 + 1 with integer division, e.g. 250 gives
+		/// level 3 and 50 gives the starting level 1.
 		/// </summary>
 		public int EXP { get { return m_EXP; } set { m_EXP = value; 
-						m_LV = m_EXP / 100;
+						m_LV = m_EXP / 100 + 1;
 				}
 		}
 		
