@@ -20,19 +20,16 @@ public class BuyItemPanelUI_Com : MonoBehaviour {
     public void SetVisibleGoldPanelUICom(int SkillType_)
     {
 
-        // The back key is registered before the multiplayer check, so in multiplayer the handler
-        // stays registered though the panel never opens.
-        RegistBackEvent_BuyItemPanelUI();
-
-        NewSoundManager.share.SetStopCurrentBackGroundSound();
-        
-        // In multiplayer the panel is not shown, but the background music has already been stopped
-        // above.
+        // In multiplayer the panel is not shown, so no back key or music change is made.
         if ( csStatic.instance.ui._PlayingUI.GetIsMultiPlay )
         {
             return;
         }
 
+        RegistBackEvent_BuyItemPanelUI();
+
+        NewSoundManager.share.SetStopCurrentBackGroundSound();
+        
         if ( csStatic.instance.ui._PlayingUI.gameObject.activeInHierarchy )
         {
             // The attack timer is paused only when the playing UI is active; closing always calls
