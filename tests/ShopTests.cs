@@ -73,6 +73,14 @@ public class ShopTests
             l_kickers.ChildMemberInfoPanelUICom._On_SelectMemberItem();
             Assert.Contains("\"ThumImg\":\"pc_kicke_cloth3\"", PlayerPrefs.GetString("PlayerInfoData"));
             Assert.NotNull(Wall.share.ClothMaterial.mainTexture);
+            // On past the 7000 kicker: the 1500 one has its own row, and a type with no row leaves it shown.
+            for (int i = 0; i < 2; i++)
+            {
+                l_kickers._On_RightClick();
+            }
+            Assert.Equal("1500", l_kickers.ChildMemberInfoPanelUICom.GoldLabel.text);
+            l_kickers._On_RightClick();
+            Assert.Equal("1500", l_kickers.ChildMemberInfoPanelUICom.GoldLabel.text);
             Box().OKButtonType.onClick.Invoke();
             l_run.Seconds(1);
             BallPanelUI_Com l_balls = Object.FindObjectOfType<BallPanelUI_Com>();
@@ -99,6 +107,14 @@ public class ShopTests
             Assert.True(GameRun.Data.PPlayerBallNMemberData.HasMemberType(E_MemberItemType.AryenRoben));
             Assert.True(GameRun.Data.PPlayerBallNMemberData.ISSelectMemberType(E_MemberItemType.AryenRoben));
             Assert.True(GameRun.Data.PPlayerBallNMemberData.ISSelectBallType(E_BallItemType.Unico));
+            PlayerPrefs.SetString("BallNMemberData", "{\"SelectBall\":\"Unico\",\"SelectMember\":\"AryenRoben\",\"MemberList\":\"AryenRoben\"}");
+        }
+        // A save without its ball list and with no list of kickers still loads, and the start goes on.
+        using (GameRun l_run = new GameRun(l_folder))
+        {
+            l_run.Seconds(2);
+            Assert.True(GameRun.Data.PPlayerBallNMemberData.ISSelectMemberType(E_MemberItemType.AryenRoben));
+            Assert.True(GameRun.UI._TopBarUI.gameObject.activeInHierarchy);
         }
     }
 

@@ -51,6 +51,7 @@ public class StageTests
             Assert.Equal("+150", l_ani.SuccesGoldLabel.text);
             Assert.Equal(1650, GameRun.Data.PPlayerInfoData.Gold);
             Assert.Equal(10, GameRun.Data.PPlayerInfoData.EXP);
+            Assert.Equal(1, GameRun.Data.PPlayerInfoData.LV);
             Assert.True(l_ani.NextBTN.interactable);
 
             GameRun.UI._MissionSuccessCom._On_NextStageClick();
